@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Office.Interop.Outlook;
+using System.Runtime.InteropServices;
+using System.Collections;
+
+namespace calraLin
+{
+    internal class InspectorExplorerMonitor : calraLin.Utils.Logable
+    {
+        public new void LogMessage(String logTxt)
+        {
+            base.LogMessage("ExplorerAndInespector:" + logTxt);
+        }
+        public new void LogDebug(String logTxt)
+        {
+            base.LogDebug("ExplorerAndInespector:" + logTxt);
+        }
+        public new void LogError(String logTxt)
+        {
+            base.LogError("ExplorerAndInespector:" + logTxt);
+        }
+        public new void Log(String logTxt)
+        {
+            base.Log("ExplorerAndInespector:" + logTxt);
+        }
+
+        public delegate void Shutdown(object sender, EventArgs e);
+        public event Shutdown Release_Com_Referance;
+
+        private Application mOutlookObject = null;
+        private Inspectors mOutlookInspectors = null;
+        private Explorers mOutlookExplorers = null;
+
+        /// <summary>
+        /// Maintain an collection/hashtable of active objects.
+        /// The key into the hastable is the hashcode of the Outlook item
+        /// while the Value is the Outlook item itself
+        /// </summary>
+
+        private Hashtable mActiveAVInspecotrs = new Hashtable();
+                
+        /// <summary>
+        /// Code to manage explorer here
+        /// </summary> 
+        private void AddExplorer(Explorer Explorer, bool actExpo)
+        {
+            if (null == Explorer) return;
+
+            // Create the Wrapper object and save it
+            AVExplorerWrapper mActiveAVGaldeviaExplorer = new AVExplorerWrapper(Explorer, actExpo);
+
+            mActiveAVGaldeviaExplorer.Explorer_Closed += new AVItemCloseEventHandler(AVexplorer_Explorer_Closed);
+            mActiveAVInspecotrs.Add(Explorer.GetHashCode(), Explorer);
+
+            LogMessage("New Explorer is Created\n");
+        }
+
+        
+        /// <summary>
+        /// Inespector_Calls, This funtion catch the Close call event and remove it from the Active Inspector List
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Inespector_Closed(object sender, XEventArgs e)
+        {
+            object oObj;
+            if (mActiveAVInspecotrs.Contains(e.HashCode))
+            {
+                oObj = mActiveAVInspecotrs[e.HashCode];
+                mActiveAVInspecotrs.Remove(e.HashCode);
+                // Release Object
+                Marshal.FinalReleaseComObject(oObj);
+                oObj = null;
+            }
+
+        }
+        /// <summary>
+        /// Removes the explorer without releasing its COM object. Once the table is empty,
+        /// listeners are told to release their COM references.
+        /// </summary>
+        private void AVexplorer_Explorer_Closed(object sender, XEventArgs e)
+        {
+            try
+            {
+                if (mActiveAVInspecotrs.Contains(e.HashCode))
+                {
+                    mActiveAVInspecotrs.Remove(e.HashCode);
+                }
+                if ((mActiveAVInspecotrs.Count == 0) && (Release_Com_Referance != null))
+                {
+                    Release_Com_Referance(this, new EventArgs());
+                }
+            }
+            catch (System.Exception eException)
+            {
+                LogError(eException.ToString());
+            }
+
+        }
+
+        private void outlookExplorers_NewExplorer(Explorer Explorer)
+        {
+            try
+            {
+                AddExplorer(Explorer, false);
+            }
+            catch (System.Exception eException)
+            {
+                LogError(eException.ToString());
+            }
+        }
+        /// <summary>
+        /// Code to manage Inspector here
+        /// </summary>
+        private void outlook_NewInspector(Microsoft.Office.Interop.Outlook.Inspector Inspector)
+        {
+
+            try
+            {
+                // Items that are neither contacts nor journal entries are released at once so
+                // Outlook can free them.
+                object oObject = Inspector.CurrentItem;
+
+                if (oObject is ContactItem)
+                {
+                    ContactItem oIContect = oObject as Microsoft.Office.Interop.Outlook.ContactItem;
+                    LogMessage("New Contact Event \n");
+
+                    // Create the Wrapper object and save it
+                    AVContactWrapper mActiveAVContact = new AVContactWrapper(oIContect);
+                    mActiveAVContact.Contact_Closed += new AVItemCloseEventHandler(Inespector_Closed);
+                    mActiveAVInspecotrs.Add(oIContect.GetHashCode(), oIContect);
+
+                    LogMessage("New Contact Wrapper is Created\n");
+                }
+                else
+                    if (oObject is JournalItem)
+                    {
+                        JournalItem oIJournal = oObject as Microsoft.Office.Interop.Outlook.JournalItem;
+                        LogMessage("New Journal Event \n");
+
+                        // Create the Wrapper object and save it
+                        AVJournalWrapper mActiveAVJournal = new AVJournalWrapper(oIJournal);
+                        mActiveAVJournal.Journal_Closed += new AVItemCloseEventHandler(Inespector_Closed);
+                        mActiveAVInspecotrs.Add(oIJournal.GetHashCode(), oIJournal);
+
+                        LogMessage("New Journal Wrapper is Created\n");
+                    }
+                    else
+                    {
+                        if (oObject != null)
+                        {
+                            // Not the Object type we are looking for
+                            Marshal.FinalReleaseComObject(oObject);
+                            oObject = null;
+                        }
+                    }
+            }
+            catch (System.Exception Exception)
+            {
+                LogError("Failed to catch the new Inspector...." + Exception.ToString());
+            }
+        }
+    }
+
+}
