@@ -123,6 +123,52 @@ namespace calraLin
         }
 
         /// <summary>
+        /// Takes Outlook's namespace and default folders, and the index file, from the application
+        /// the add-in was started with.
+        /// </summary>
+        public void Initialize(Microsoft.Office.Interop.Outlook.Application outlookApp)
+        {
+            m_outlookApp = outlookApp;
+            m_mapiNamespace = outlookApp.GetNamespace("MAPI");
+            m_defaultFolder = m_mapiNamespace.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            m_deletedItemsFolder = m_mapiNamespace.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems);
+            Items deletedItems = m_deletedItemsFolder.Items;
+            deletedItems.ItemAdd += new ItemsEvents_ItemAddEventHandler(DeletedItems_ItemAdd);
+            deletedItems.ItemChange += new ItemsEvents_ItemChangeEventHandler(DeletedItems_ItemChange);
+            m_folderEventList.Add(deletedItems);
+            m_contactStore = new calraLin.Native.ContactStore(m_sContactStoreName);
+        }
+
+        /// <summary>
+        /// Indexes the contacts of one folder under its store, and follows the folder's changes.
+        /// </summary>
+        public void AddFolder(MAPIFolder folder)
+        {
+            lock (mPadlock)
+            {
+                m_nFoldersAdded++;
+                foreach (Object item in folder.Items)
+                {
+                    if (item is ContactItem)
+                    {
+                        AddContact((ContactItem)item, folder.StoreID);
+                    }
+                }
+            }
+            Items folderItems = folder.Items;
+            // A re-index adds the same folders again; their events are followed once.
+            if (m_folderEventList.Contains(folderItems))
+            {
+                return;
+            }
+            folderItems.ItemAdd += new ItemsEvents_ItemAddEventHandler(FolderItems_ItemAdd);
+            folderItems.ItemChange += new ItemsEvents_ItemChangeEventHandler(FolderItems_ItemChange);
+            folderItems.ItemRemove += new ItemsEvents_ItemRemoveEventHandler(FolderItems_ItemRemove);
+            // Kept so the event sources live as long as the add-in.
+            m_folderEventList.Add(folderItems);
+        }
+
+        /// <summary>
         /// Cleans up everything and stores all information about the contacts.
         /// </summary>
         public void Terminate()

@@ -6,10 +6,8 @@ using System.Net.Sockets;
 using calraLin.UI;
 using calraLin.Properties;
 using System.Windows;
-using Utilities;
 using System.Media;
 using System.Timers;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using System.Windows.Controls;
 
 namespace calraLin

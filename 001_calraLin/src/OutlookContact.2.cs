@@ -7,116 +7,85 @@ namespace calraLin
     /// A thin pass-through to the Outlook contact: every property reads or writes the COM item
     /// directly, with no caching.
     /// </summary>
-    public class OutlookContact
+    public partial class OutlookContact
     {
-        private ContactItem m_ContactObject;
-
-        public OutlookContact(ContactItem xUmsContent)
-        {
-            this.m_ContactObject = xUmsContent;
-        }
-
         public ContactItem GetCurrentOulookContact()
         {
-            return m_ContactObject;
+            return m_contactItem;
         }
 
-        public string FullName
-        {
-            get { return this.m_ContactObject.FullName; }
-        }
 
         public string email1Address
         {
-            get { return this.m_ContactObject.Email1Address; }
+            get { return this.m_contactItem.Email1Address; }
         }
 
         public string email2Address
         {
-            get { return this.m_ContactObject.Email2Address; }
+            get { return this.m_contactItem.Email2Address; }
         }
 
         public string email3Address
         {
-            get { return this.m_ContactObject.Email3Address; }
+            get { return this.m_contactItem.Email3Address; }
         }
 
         public string Profession
         {
-            get { return this.m_ContactObject.Profession; }
-            set { this.m_ContactObject.Profession = value; }
+            get { return this.m_contactItem.Profession; }
+            set { this.m_contactItem.Profession = value; }
         }
 
         public string Department
         {
-            get { return this.m_ContactObject.Department; }
-            set { this.m_ContactObject.Department = value; }
+            get { return this.m_contactItem.Department; }
+            set { this.m_contactItem.Department = value; }
         }
 
-        public string CompanyName
-        {
-            get { return this.m_ContactObject.CompanyName; }
-            set { this.m_ContactObject.CompanyName = value; }
-        }
 
         public string JobTitle
         {
-            get { return this.m_ContactObject.JobTitle; }
-            set { this.m_ContactObject.JobTitle = value; }
+            get { return this.m_contactItem.JobTitle; }
+            set { this.m_contactItem.JobTitle = value; }
         }
 
         public string Manager
         {
-            get { return this.m_ContactObject.Manager; }
-            set { this.m_ContactObject.Manager = value; }
+            get { return this.m_contactItem.Manager; }
+            set { this.m_contactItem.Manager = value; }
         }
 
         public string AssistantName
         {
-            get { return this.m_ContactObject.AssistantName; }
-            set { this.m_ContactObject.AssistantName = value; }
+            get { return this.m_contactItem.AssistantName; }
+            set { this.m_contactItem.AssistantName = value; }
         }
 
         public string NickName
         {
-            get { return this.m_ContactObject.NickName; }
-            set { this.m_ContactObject.NickName = value; }
+            get { return this.m_contactItem.NickName; }
+            set { this.m_contactItem.NickName = value; }
         }
 
-        public string FirstName
-        {
-            get { return this.m_ContactObject.FirstName; }
-            set { this.m_ContactObject.FirstName = value; }
-        }
-        public string LastName
-        {
-            get { return this.m_ContactObject.LastName; }
-            set { this.m_ContactObject.LastName = value; }
-        }
 
         public string BusinessTelephone
         {
-            get { return this.m_ContactObject.BusinessTelephoneNumber; }
-            set { this.m_ContactObject.BusinessTelephoneNumber = value; }
+            get { return this.m_contactItem.BusinessTelephoneNumber; }
+            set { this.m_contactItem.BusinessTelephoneNumber = value; }
         }
 
         public string BusinessFaxNumber
         {
-            get { return this.m_ContactObject.BusinessFaxNumber; }
-            set { this.m_ContactObject.BusinessFaxNumber = value; }
+            get { return this.m_contactItem.BusinessFaxNumber; }
+            set { this.m_contactItem.BusinessFaxNumber = value; }
         }
 
         public string CompanyTelephoneNumber
         {
-            get { return this.m_ContactObject.CompanyMainTelephoneNumber; }
-            set { this.m_ContactObject.CompanyMainTelephoneNumber = value; }
+            get { return this.m_contactItem.CompanyMainTelephoneNumber; }
+            set { this.m_contactItem.CompanyMainTelephoneNumber = value; }
         }
 
-        public string AssistantTelephoneNumber
-        {
-            get { return this.m_ContactObject.AssistantTelephoneNumber; }
-            set { this.m_ContactObject.AssistantTelephoneNumber = value; }
-        }
 
         /// <summary>
         /// The Business, Home and Other email groups all map onto the same three Email1/2/3 slots,
@@ -124,20 +93,20 @@ namespace calraLin
         /// </summary>
         public string BusinessEmail1
         {
-            get { return this.m_ContactObject.Email1Address; }
-            set { this.m_ContactObject.Email1Address = value; }
+            get { return this.m_contactItem.Email1Address; }
+            set { this.m_contactItem.Email1Address = value; }
         }
 
         public string BusinessEmail2
         {
-            get { return this.m_ContactObject.Email2Address; }
-            set { this.m_ContactObject.Email2Address = value; }
+            get { return this.m_contactItem.Email2Address; }
+            set { this.m_contactItem.Email2Address = value; }
         }
 
         public string BusinessEmail3
         {
-            get { return this.m_ContactObject.Email3Address; }
-            set { this.m_ContactObject.Email3Address = value; }
+            get { return this.m_contactItem.Email3Address; }
+            set { this.m_contactItem.Email3Address = value; }
         }
 
         /// <summary>
@@ -145,176 +114,166 @@ namespace calraLin
         /// </summary>
         public string HomeEmail1
         {
-            get { return this.m_ContactObject.Email2Address; }
-            set { this.m_ContactObject.Email2Address = value; }
+            get { return this.m_contactItem.Email2Address; }
+            set { this.m_contactItem.Email2Address = value; }
         }
 
         public string HomeEmail2
         {
-            get { return this.m_ContactObject.Email2Address; }
-            set { this.m_ContactObject.Email2Address = value; }
+            get { return this.m_contactItem.Email2Address; }
+            set { this.m_contactItem.Email2Address = value; }
         }
 
         public string HomeEmail3
         {
-            get { return this.m_ContactObject.Email3Address; }
-            set { this.m_ContactObject.Email3Address = value; }
+            get { return this.m_contactItem.Email3Address; }
+            set { this.m_contactItem.Email3Address = value; }
         }
 
         public string OtherEmail1
         {
-            get { return this.m_ContactObject.Email1Address; }
-            set { this.m_ContactObject.Email1Address = value; }
+            get { return this.m_contactItem.Email1Address; }
+            set { this.m_contactItem.Email1Address = value; }
         }
 
         public string OtherEmail2
         {
-            get { return this.m_ContactObject.Email2Address; }
-            set { this.m_ContactObject.Email2Address = value; }
+            get { return this.m_contactItem.Email2Address; }
+            set { this.m_contactItem.Email2Address = value; }
         }
 
         public string OtherEmail3
         {
-            get { return this.m_ContactObject.Email3Address; }
-            set { this.m_ContactObject.Email3Address = value; }
+            get { return this.m_contactItem.Email3Address; }
+            set { this.m_contactItem.Email3Address = value; }
         }
 
-        public string MobileTelephoneNumber
-        {
-            get { return this.m_ContactObject.MobileTelephoneNumber; }
-            set { this.m_ContactObject.MobileTelephoneNumber = value; }
-        }
 
         public string PagerNumber
         {
-            get { return this.m_ContactObject.PagerNumber; }
-            set { this.m_ContactObject.PagerNumber = value; }
+            get { return this.m_contactItem.PagerNumber; }
+            set { this.m_contactItem.PagerNumber = value; }
         }
 
-        public string HomeTelephoneNumber
-        {
-            get { return this.m_ContactObject.HomeTelephoneNumber; }
-            set { this.m_ContactObject.HomeTelephoneNumber = value; }
-        }
 
         public string HomeFaxNumber
         {
-            get { return this.m_ContactObject.HomeFaxNumber; }
-            set { this.m_ContactObject.HomeFaxNumber = value; }
+            get { return this.m_contactItem.HomeFaxNumber; }
+            set { this.m_contactItem.HomeFaxNumber = value; }
         }
 
         public string PersonalWebPage
         {
-            get { return this.m_ContactObject.PersonalHomePage; }
-            set { this.m_ContactObject.PersonalHomePage = value; }
+            get { return this.m_contactItem.PersonalHomePage; }
+            set { this.m_contactItem.PersonalHomePage = value; }
         }
 
         public string CompanyWebPage
         {
-            get { return this.m_ContactObject.BusinessHomePage; }
-            set { this.m_ContactObject.BusinessHomePage = value; }
+            get { return this.m_contactItem.BusinessHomePage; }
+            set { this.m_contactItem.BusinessHomePage = value; }
         }
 
         public string Notes
         {
-            get { return this.m_ContactObject.Body; }
-            set { this.m_ContactObject.Body = value; }
+            get { return this.m_contactItem.Body; }
+            set { this.m_contactItem.Body = value; }
         }
 
         public string WorkStreet
         {
-            get { return this.m_ContactObject.BusinessAddressStreet; }
-            set { this.m_ContactObject.BusinessAddressStreet = value; }
+            get { return this.m_contactItem.BusinessAddressStreet; }
+            set { this.m_contactItem.BusinessAddressStreet = value; }
         }
 
         public string WorkCity
         {
-            get { return this.m_ContactObject.BusinessAddressCity; }
-            set { this.m_ContactObject.BusinessAddressCity = value; }
+            get { return this.m_contactItem.BusinessAddressCity; }
+            set { this.m_contactItem.BusinessAddressCity = value; }
         }
 
         public string WorkState
         {
-            get { return this.m_ContactObject.BusinessAddressState; }
-            set { this.m_ContactObject.BusinessAddressState = value; }
+            get { return this.m_contactItem.BusinessAddressState; }
+            set { this.m_contactItem.BusinessAddressState = value; }
         }
 
         public string WorkCountryOrRegion
         {
-            get { return this.m_ContactObject.BusinessAddressCountry; }
-            set { this.m_ContactObject.BusinessAddressCountry = value; }
+            get { return this.m_contactItem.BusinessAddressCountry; }
+            set { this.m_contactItem.BusinessAddressCountry = value; }
         }
 
         public string WorkZipPostalCode
         {
-            get { return this.m_ContactObject.BusinessAddressPostalCode; }
-            set { this.m_ContactObject.BusinessAddressPostalCode = value; }
+            get { return this.m_contactItem.BusinessAddressPostalCode; }
+            set { this.m_contactItem.BusinessAddressPostalCode = value; }
         }
 
         public string HomeStreet
         {
-            get { return this.m_ContactObject.HomeAddressStreet; }
-            set { this.m_ContactObject.HomeAddressStreet = value; }
+            get { return this.m_contactItem.HomeAddressStreet; }
+            set { this.m_contactItem.HomeAddressStreet = value; }
         }
 
         public string HomeCity
         {
-            get { return this.m_ContactObject.HomeAddressCity; }
-            set { this.m_ContactObject.HomeAddressCity = value; }
+            get { return this.m_contactItem.HomeAddressCity; }
+            set { this.m_contactItem.HomeAddressCity = value; }
         }
 
         public string HomeState
         {
-            get { return this.m_ContactObject.HomeAddressState; }
-            set { this.m_ContactObject.HomeAddressState = value; }
+            get { return this.m_contactItem.HomeAddressState; }
+            set { this.m_contactItem.HomeAddressState = value; }
         }
 
         public string HomeCountryOrRegion
         {
-            get { return this.m_ContactObject.HomeAddressCountry; }
-            set { this.m_ContactObject.HomeAddressCountry = value; }
+            get { return this.m_contactItem.HomeAddressCountry; }
+            set { this.m_contactItem.HomeAddressCountry = value; }
         }
 
         public string HomeZipPostalCode
         {
-            get { return this.m_ContactObject.HomeAddressPostalCode; }
-            set { this.m_ContactObject.HomeAddressPostalCode = value; }
+            get { return this.m_contactItem.HomeAddressPostalCode; }
+            set { this.m_contactItem.HomeAddressPostalCode = value; }
         }
 
         public string OtherStreet
         {
-            get { return this.m_ContactObject.OtherAddressStreet; }
-            set { this.m_ContactObject.OtherAddressStreet = value; }
+            get { return this.m_contactItem.OtherAddressStreet; }
+            set { this.m_contactItem.OtherAddressStreet = value; }
         }
 
         public string OtherCity
         {
-            get { return this.m_ContactObject.OtherAddressCity; }
-            set { this.m_ContactObject.OtherAddressCity = value; }
+            get { return this.m_contactItem.OtherAddressCity; }
+            set { this.m_contactItem.OtherAddressCity = value; }
         }
 
         public string OtherState
         {
-            get { return this.m_ContactObject.OtherAddressState; }
-            set { this.m_ContactObject.OtherAddressState = value; }
+            get { return this.m_contactItem.OtherAddressState; }
+            set { this.m_contactItem.OtherAddressState = value; }
         }
 
         public string OtherCountryOrRegion
         {
-            get { return this.m_ContactObject.OtherAddressCountry; }
-            set { this.m_ContactObject.OtherAddressCountry = value; }
+            get { return this.m_contactItem.OtherAddressCountry; }
+            set { this.m_contactItem.OtherAddressCountry = value; }
         }
 
         public string OtherZipPostalCode
         {
-            get { return this.m_ContactObject.OtherAddressPostalCode; }
-            set { this.m_ContactObject.OtherAddressPostalCode = value; }
+            get { return this.m_contactItem.OtherAddressPostalCode; }
+            set { this.m_contactItem.OtherAddressPostalCode = value; }
         }
 
         public string IMAddress
         {
-            get { return this.m_ContactObject.IMAddress; }
-            set { this.m_ContactObject.IMAddress = value; }
+            get { return this.m_contactItem.IMAddress; }
+            set { this.m_contactItem.IMAddress = value; }
         }
     }
 }

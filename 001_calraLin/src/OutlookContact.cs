@@ -6,7 +6,7 @@ namespace calraLin
     /// Wraps an Outlook ContactItem. Every property returns null when no item is wrapped instead of
     /// throwing.
     /// </summary>
-    public class OutlookContact
+    public partial class OutlookContact
     {
         protected Microsoft.Office.Interop.Outlook.ContactItem m_contactItem;
                 

@@ -1,4 +1,3 @@
-using Logger;
 
 public partial class SparkConfig
 {

@@ -14,6 +14,14 @@ namespace calraLin.API
         public int clientId = -1;
         public int requestId = -1;
 
+        /// <summary>
+        /// Each new request takes a fresh id; Deserialize replaces it with the one received.
+        /// </summary>
+        public BaseRequest()
+        {
+            requestId = MsgId.Next();
+        }
+
         public override bool Equals(object obj)
         {
             if (!(obj is BaseRequest))

@@ -16,7 +16,8 @@ namespace calraLin.API
 
         virtual public void SerializeProperties(XmlTextWriter xmlWriter)
         {
-
+            // One reflection writer serves every message and data type (see XMLFields).
+            XMLFields.Write(this, xmlWriter);
         }
 
         /// <summary>

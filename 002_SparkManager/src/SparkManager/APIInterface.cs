@@ -4,6 +4,7 @@ using System.Text;
 using System.Timers;
 using System.Web;
 using OneXLogger;
+using calraLin.API;
 
 namespace SparkManager
 {

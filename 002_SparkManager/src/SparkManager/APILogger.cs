@@ -1,5 +1,6 @@
 using System;
 using OneXLogger;
+using calraLin.API;
 using System.Collections.Generic;
 
 namespace SparkManager

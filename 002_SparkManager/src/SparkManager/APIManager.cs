@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml;
+using calraLin.API;
+
+namespace SparkManager
+{
+    /// <summary>
+    /// The message layer over CommunicationManager: messages go out as their Serialize XML, and
+    /// each received document becomes the calraLin.API class named by its root element.
+    /// </summary>
+    public class APIManager : calraLin.CommunicationManager
+    {
+        public class ReceivedEventArgs : EventArgs
+        {
+            public readonly BaseMessage msg;
+            public ReceivedEventArgs(BaseMessage msg)
+            {
+                this.msg = msg;
+            }
+        }
+        public delegate void ReceivedEventManager(object sender, ReceivedEventArgs e);
+        public event ReceivedEventManager ReceivedEvent;
+        public delegate void ClosedEventManager(object sender);
+        public event ClosedEventManager SocketClosedEvent;
+
+        public APIManager()
+        {
+            MsgReceivedEvent += new MsgReceivedEventManager(OnXMLReceived);
+            ConnectionClosedEvent += new ConnectionEventManager(OnConnectionClosed);
+        }
+
+        /// <summary>
+        /// Opens the link and sends the registration; false when the link could not be made.
+        /// </summary>
+        public bool Connect(int port, string address, RegisterApplicationRequest registerRequest)
+        {
+            try
+            {
+                IPAddress ip;
+                if (!IPAddress.TryParse(address, out ip))
+                {
+                    ip = Array.Find(Dns.GetHostAddresses(address), a => a.AddressFamily == AddressFamily.InterNetwork);
+                }
+                // The base Connect also reports true after some failures, so the socket decides.
+                if (ip == null || !base.Connect(new IPEndPoint(ip, port)) || !IsConnected())
+                {
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogError("APIManager.Connect: " + ex.Message);
+                return false;
+            }
+            if (registerRequest != null)
+            {
+                SendXML(registerRequest);
+            }
+            return true;
+        }
+
+        public new bool IsConnected()
+        {
+            return base.IsConnected;
+        }
+
+        public void SendXML(BaseMessage msg)
+        {
+            try
+            {
+                MemoryStream stream = new MemoryStream();
+                XmlTextWriter xmlWriter = new XmlTextWriter(stream, new UTF8Encoding(false));
+                msg.Serialize(xmlWriter);
+                xmlWriter.Flush();
+                SendMessage(stream.ToArray());
+            }
+            catch (Exception ex)
+            {
+                // A link closed under the send leaves no socket to send on.
+                LogError("APIManager.SendXML: " + ex.Message);
+            }
+        }
+
+        private void OnXMLReceived(object sender, MsgReceivedEventArgs args)
+        {
+            BaseMessage msg = null;
+            string sName = null;
+            try
+            {
+                using (XmlReader reader = XmlReader.Create(new StringReader(args.msg)))
+                {
+                    reader.MoveToContent();
+                    sName = reader.LocalName;
+                }
+                Type type = typeof(BaseMessage).Assembly.GetType(typeof(BaseMessage).Namespace + "." + sName);
+                if (type != null && typeof(BaseMessage).IsAssignableFrom(type) && !type.IsAbstract)
+                {
+                    msg = (BaseMessage)Activator.CreateInstance(type);
+                    msg.Deserialize(args.msg);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogError("APIManager: unreadable message " + sName + ": " + ex.Message);
+                return;
+            }
+            if (msg == null)
+            {
+                LogError("APIManager: unknown message " + sName + " dropped");
+                return;
+            }
+            try
+            {
+                if (ReceivedEvent != null)
+                {
+                    ReceivedEvent(this, new ReceivedEventArgs(msg));
+                }
+            }
+            catch (Exception ex)
+            {
+                // Raised on the receive thread: a failing handler must not end the receive loop.
+                LogError("APIManager: handler of " + sName + " failed: " + ex.ToString());
+            }
+        }
+
+        private void OnConnectionClosed()
+        {
+            if (SocketClosedEvent != null)
+            {
+                SocketClosedEvent(this);
+            }
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using calraLin.API;
+using calraLin.Utils;
+using OneXLogger;
+using LogFile = calraLin.Utils.LogFile;
+using SparkManager;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace calraLin.Tests
+{
+    public class LoggingTests
+    {
+        static LoggerSettings Setting(string component, LogLevel.TYPE level, params string[] categories)
+        {
+            return new LoggerSettings { componentName = component, selectedLogLevel = level, selectedLogCategories = categories };
+        }
+
+        [Fact]
+        public void DebugLogWritesOnlyUpToItsLevel()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "oilog" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            DebugLog.Start(dir, Path.Combine(dir, "Backup"));
+            DebugLog.DebugLoggingEnabled = false;
+            Assert.False(DebugLog.DebugLoggingEnabled);
+            new Logable().LogError("error line");
+            new Logable().LogDebug("hidden line");
+            DebugLog.DebugLoggingEnabled = true;
+            Assert.Equal(LogFile.LEVEL.DEBUGH, DebugLog.API.Level);
+            new Logable().Log("debugh line");
+            DebugLog.Stop();
+            string text = File.ReadAllText(Path.Combine(dir, "OutlookIntegratorLog.txt"));
+            Assert.Contains("error line", text);
+            Assert.DoesNotContain("hidden line", text);
+            Assert.Contains("debugh line", text);
+        }
+
+        [Fact]
+        public void LoggerSettingsAreOneLevelAboveTheLogFileAndOnlyAsyncUpdatesAreAnnounced()
+        {
+            DebugLog.OI.Level = LogFile.LEVEL.NOTICE;
+            Assert.Equal(LogLevel.TYPE.NOTICE, DebugLog.GetLoggerSettings().selectedLogLevel);
+
+            int told = 0;
+            DebugLog.LogSettingsChangedEvent handler = () => told++;
+            DebugLog.LogSettingsChanged += handler;
+            try
+            {
+                DebugLog.ProcessLoggerSettings(new[] {
+                    Setting("OtherComponent", LogLevel.TYPE.ERROR, DebugLog.LOG_CATEGORY_OI),
+                    Setting(DebugLog.LOG_COMPONENT_NAME, LogLevel.TYPE.DEBUGH, DebugLog.LOG_CATEGORY_OI_API) }, false);
+                Assert.Equal(LogFile.LEVEL.NOTICE, DebugLog.OI.Level);
+                Assert.Equal(LogFile.LEVEL.DEBUGH, DebugLog.API.Level);
+                Assert.Equal(0, told);
+
+                DebugLog.ProcessLoggerSettings(new[] { Setting(DebugLog.LOG_COMPONENT_NAME, LogLevel.TYPE.DEBUG, DebugLog.LOG_CATEGORY_OI) }, true);
+                Assert.Equal(LogFile.LEVEL.DEBUG, DebugLog.OI.Level);
+                Assert.Equal(1, told);
+            }
+            finally
+            {
+                DebugLog.LogSettingsChanged -= handler;
+            }
+        }
+
+        [Fact]
+        public void ApiLoggerAppliesTheFirstMatchingEntry()
+        {
+            APILogger logger = APILogger.LoggerInstance;
+            string me = logger.ComponentName;
+            logger.ProcessLogSettings(new[] {
+                Setting("Other", LogLevel.TYPE.ERROR, "GENERAL"),
+                Setting(me, LogLevel.TYPE.DEBUGH, "GENERAL"),
+                Setting(me, LogLevel.TYPE.NOTICE) });
+            LoggerSettings got = logger.GetLogSettings();
+            Assert.Equal(LogLevel.TYPE.DEBUGH, got.selectedLogLevel);
+            Assert.Equal(new[] { "GENERAL" }, got.selectedLogCategories);
+
+            logger.ProcessLogSettings(new[] { new LoggerSettings { componentName = me, selectedLogLevel = LogLevel.TYPE.ERROR } });
+            Assert.Empty(logger.GetLogSettings().selectedLogCategories);
+
+            Assert.Throws<ArgumentException>(() => logger.ProcessLogSettings(new[] { Setting(me, LogLevel.TYPE.NOTICE, "NoSuchCategory") }));
+            Assert.Equal(LogLevel.TYPE.NOTICE, logger.GetLogSettings().selectedLogLevel);
+        }
+
+        [Fact]
+        public void OneXLoggerWritesWhatLevelAndCategoriesLetThrough()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "oxlog" + Guid.NewGuid().ToString("N"));
+            Logger<etSparkManagerLogCat>.LogFileInstance.FilePath = dir;
+            Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.DEBUG;
+            Logger<etSparkManagerLogCat>.SelectedLogCategories.Add(etSparkManagerLogCat.GENERAL);
+            Logger<etSparkManagerLogCat>.Initialize();
+            APILogger.LoggerInstance.LogDebug("shown {0}", 1);
+            Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.ERROR;
+            APILogger.LoggerInstance.LogDebug("level hides");
+            Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.DEBUG;
+            Logger<etSparkManagerLogCat>.SelectedLogCategories.Clear();
+            APILogger.LoggerInstance.LogDebug("category hides");
+            string text = File.ReadAllText(Logger<etSparkManagerLogCat>.LogFileInstance.FileName);
+            Assert.Contains("shown 1", text);
+            Assert.DoesNotContain("hides", text);
+        }
+
+        [Fact]
+        public void OneXLoggerRollsTheFileAtItsSizeLimit()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "oxroll" + Guid.NewGuid().ToString("N"));
+            OneXLogger.LogFile log = new OneXLogger.LogFile { FilePath = dir, ComponentTitle = "Roll", UseLogRolling = true, FileSizeLimit = 1, LogRollMaximumFiles = 2, LogLevel = LEVEL.DEBUG };
+            log.Open();
+            for (int i = 0; i < 100; i++)
+            {
+                log.Write(LEVEL.ERROR, "GENERAL", new string('x', 60));
+            }
+            Assert.True(File.Exists(log.FileName + ".1"));
+            Assert.True(File.Exists(log.FileName + ".2"));
+            Assert.False(File.Exists(log.FileName + ".3"));
+            Assert.True(new FileInfo(log.FileName).Length < 1024);
+        }
+    }
+}
