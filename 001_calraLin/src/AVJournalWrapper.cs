@@ -3,11 +3,10 @@ using System.Windows.Forms;
 
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Core;
-using calraLin.Config2;
 
 namespace calraLin
 {
-  public delegate void AVItemCloseEventHandler();
+  public delegate void AVItemCloseEventHandler(object sender, XEventArgs e);
   /// <summary>
   /// Adds a call button to one open journal entry.
   /// </summary>
@@ -37,6 +36,30 @@ namespace calraLin
       base.Log("AVJournalWrapper:" + logTxt);
     }
     public event AVItemCloseEventHandler Journal_Closed;
+
+    /// <summary>
+    /// Adds the call button to the journal entry's inspector and follows the inspector.
+    /// </summary>
+    public AVJournalWrapper(Outlook.JournalItem journal)
+    {
+      mAVJournal = journal;
+      mJournalInspector = journal.GetInspector;
+      Outlook.InspectorEvents_10_Event inspectorEvents = mJournalInspector;
+      inspectorEvents.Activate += new Outlook.InspectorEvents_10_ActivateEventHandler(mJournalInspector_InspectorEvents_Event_Activate);
+      inspectorEvents.Deactivate += new Outlook.InspectorEvents_10_DeactivateEventHandler(mJournalInspector_InspectorEvents_Event_Deactivate);
+      inspectorEvents.Close += new Outlook.InspectorEvents_10_CloseEventHandler(mJournalInspector_Close);
+      mGaldeviaCallIconBtn = AVContactWrapper.AddCallButton(mJournalInspector, new _CommandBarButtonEvents_ClickEventHandler(mGaldeviaCallIconBtn_Click));
+      UpdateGaldeviaButton();
+    }
+
+    void mJournalInspector_Close()
+    {
+      mGaldeviaCallIconBtn.Click -= new _CommandBarButtonEvents_ClickEventHandler(mGaldeviaCallIconBtn_Click);
+      if (Journal_Closed != null)
+      {
+        Journal_Closed(this, new XEventArgs(mAVJournal.GetHashCode()));
+      }
+    }
     private void UpdateGaldeviaButton()
     {
       if (mAVJournal != null)

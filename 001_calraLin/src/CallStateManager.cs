@@ -6,9 +6,6 @@ using System.Windows;
 
 
 using Outlook = Microsoft.Office.Interop.Outlook;
-using ShapeForms;
-using oneXLib;
-using oneUIXlib;
 
 using calraLin.UI;
 using calraLin.Utils;

@@ -40,6 +40,19 @@ namespace calraLin
         /// </summary>
 
         private Hashtable mActiveAVInspecotrs = new Hashtable();
+
+        /// <summary>
+        /// Follows Outlook's new explorers and inspectors, and wraps the explorer already open.
+        /// </summary>
+        public void Initialize(Application outlookObject)
+        {
+            mOutlookObject = outlookObject;
+            mOutlookExplorers = mOutlookObject.Explorers;
+            mOutlookInspectors = mOutlookObject.Inspectors;
+            mOutlookExplorers.NewExplorer += new ExplorersEvents_NewExplorerEventHandler(outlookExplorers_NewExplorer);
+            mOutlookInspectors.NewInspector += new InspectorsEvents_NewInspectorEventHandler(outlook_NewInspector);
+            AddExplorer(mOutlookObject.ActiveExplorer(), true);
+        }
                 
         /// <summary>
         /// Code to manage explorer here

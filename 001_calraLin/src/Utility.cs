@@ -66,6 +66,16 @@ namespace calraLin
             return sb.ToString();
         }
 
+        /// <summary>
+        /// The last Config.MinDigitsToMatch digits of a formatted number, the key the contact index
+        /// is kept under; shorter numbers are their own key.
+        /// </summary>
+        public static String StripToMinimumDigits(String number)
+        {
+            int digits = calraLin.Utils.Config.MinDigitsToMatch;
+            return number.Length > digits ? number.Substring(number.Length - digits) : number;
+        }
+
         public static bool IsProcessRunning(String processName)
         {
             return Process.GetProcessesByName(processName).Length > 0;

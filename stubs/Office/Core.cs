@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Microsoft.Office.Core;
 
-public enum MsoControlType { msoControlCustom = 0, msoControlButton = 1, msoControlEdit = 2, msoControlDropdown = 3, msoControlComboBox = 4, msoControlPopup = 10 }
+public enum MsoControlType { msoControlButton = 1, msoControlPopup = 10 }
 public enum MsoButtonStyle { msoButtonAutomatic = 0, msoButtonIcon = 1, msoButtonCaption = 2, msoButtonIconAndCaption = 3 }
 public enum MsoBarPosition { msoBarLeft = 0, msoBarTop = 1, msoBarRight = 2, msoBarBottom = 3, msoBarFloating = 4, msoBarPopup = 5, msoBarMenuBar = 6 }
 public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton Ctrl, ref bool CancelDefault);
@@ -14,11 +14,11 @@ public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton 
 public class CommandBars : IEnumerable
 {
     internal readonly List<CommandBars> Family;
-    readonly List<CommandBar> bars = new List<CommandBar>();
+    readonly List<CommandBar> bars = new();
     // family: the command bars of every open window; a click reaches all buttons sharing its Tag.
     internal CommandBars(List<CommandBars> family)
     {
-        Family = family ?? new List<CommandBars>(); Family.Add(this);
+        Family = family; family.Add(this);
         ActiveMenuBar = Add("Menu Bar", MsoBarPosition.msoBarMenuBar, true); ActiveMenuBar.Visible = true;
         Add("Standard", MsoBarPosition.msoBarTop).Visible = true;
     }
@@ -36,8 +36,7 @@ public class CommandBars : IEnumerable
     {
         var n = Opt(Name) as string ?? "Custom " + (bars.Count + 1);
         if (bars.Any(x => x.Name == n)) throw new ArgumentException("A command bar named " + n + " already exists.");
-        var b = new CommandBar(this, n) { Position = Opt(Position) == null ? MsoBarPosition.msoBarTop : (MsoBarPosition)Convert.ToInt32(Position) };
-        bars.Add(b); return b;
+        var b = new CommandBar(this, n); bars.Add(b); return b;
     }
     public CommandBarControl FindControl(object Type = null, object Id = null, object Tag = null, object Visible = null) =>
         All.FirstOrDefault(c => c.Is(Type, Id, Tag, Visible));
@@ -49,7 +48,6 @@ public class CommandBar
     internal CommandBar(CommandBars owner, string name) { Owner = owner; Name = name; Controls = new CommandBarControls(this); }
     public string Name { get; set; }
     public bool Visible { get; set; }
-    public MsoBarPosition Position { get; set; }
     public CommandBarControls Controls { get; }
     public CommandBarControl FindControl(object Type = null, object Id = null, object Tag = null, object Visible = null, object Recursive = null) =>
         Controls.Walk(CommandBars.Opt(Recursive) is bool r && r).FirstOrDefault(c => c.Is(Type, Id, Tag, Visible));
@@ -59,7 +57,7 @@ public class CommandBar
 public class CommandBarControls : IEnumerable
 {
     readonly CommandBar bar;
-    internal readonly List<CommandBarControl> List = new List<CommandBarControl>();
+    internal readonly List<CommandBarControl> List = new();
     internal CommandBarControls(CommandBar b) { bar = b; }
     internal IEnumerable<CommandBarControl> Walk(bool deep) =>
         List.ToArray().SelectMany(c => deep && c is CommandBarPopup p ? new[] { c }.Concat(p.Controls.Walk(true)) : new[] { c });
@@ -72,7 +70,7 @@ public class CommandBarControls : IEnumerable
         CommandBarControl c = t == MsoControlType.msoControlButton ? new CommandBarButton()
             : t == MsoControlType.msoControlPopup ? (CommandBarControl)new CommandBarPopup(bar.Owner)
             : throw new NotSupportedException("The stand-in adds only buttons and popups, not " + t);
-        c.Parent = bar; c.Id = CommandBars.Opt(Id) == null ? 1 : Convert.ToInt32(Id); c.Parameter = CommandBars.Opt(Parameter) as string ?? "";
+        c.Parent = bar; c.Id = CommandBars.Opt(Id) == null ? 1 : Convert.ToInt32(Id);
         var b = CommandBars.Opt(Before);
         List.Insert(b == null ? List.Count : Math.Max(0, Math.Min(List.Count, Convert.ToInt32(b) - 1)), c);
         return c;
@@ -87,12 +85,10 @@ public abstract class CommandBarControl
     public string Caption { get; set; } = "";
     public string Tag { get; set; } = "";
     public string TooltipText { get; set; } = "";
-    public string Parameter { get; set; } = "";
     public bool Enabled { get; set; } = true;
     public bool Visible { get; set; } = true;
     public bool BeginGroup { get; set; }
     public CommandBar Parent { get; internal set; }
-    public int Index => Parent == null ? 0 : Parent.Controls.List.IndexOf(this) + 1;
     public void Delete(object Temporary = null) { Parent?.Controls.List.Remove(this); Parent = null; }
     public virtual void Execute() { }
     internal bool Is(object type, object id, object tag, object visible)
