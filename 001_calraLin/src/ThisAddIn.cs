@@ -22,6 +22,8 @@ namespace calraLin
             m_application = application;
             String dataPath = Utility.GetDataDirectoryPath();
             DebugLog.Start(dataPath, dataPath + "\\Backup");
+            DebugLog.OI.Level = Config.LogLevel;
+            DebugLog.API.Level = Config.LogLevel;
             APIInterface.InitializeLogging(DebugLog.LOG_COMPONENT_NAME, DebugLog.LOG_COMPONENT_NAME + Process.GetCurrentProcess().Id + "_",
                                            dataPath, dataPath + "\\Backup", OneXLogger.LEVEL.ERROR, new String[] { etSparkManagerLogCat.GENERAL.ToString() });
             LogMessage("ThisAddIn: started");

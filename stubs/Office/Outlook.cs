@@ -222,7 +222,7 @@ class FoldersClass : Coll<FolderClass>, Folders
         : (OlDefaultFolders)Convert.ToInt32(Type) switch { OlDefaultFolders.olFolderContacts => OlItemType.olContactItem, OlDefaultFolders.olFolderJournal => OlItemType.olJournalItem, _ => OlItemType.olMailItem });
     public FolderClass Make(string name, OlItemType t)
     {
-        if (string.IsNullOrEmpty(name) || List.Any(f => f.Name == name)) throw new COMException("Cannot create the folder.");
+        if (Owner == null || string.IsNullOrEmpty(name) || List.Any(f => f.Name == name)) throw new COMException("Cannot create the folder.");
         var f = new FolderClass(Owner.App, Owner, name, t);
         lock (List) List.Add(f);
         return f;
@@ -268,8 +268,8 @@ abstract class ItemBase
         bool had; lock (f?.It.List ?? new()) had = f != null && f.It.List.Remove(this);
         Folder = had && f != d ? d : null;
         if (!had) return;
-        f.It.Removed();
-        if (Folder != null) { lock (d.It.List) d.It.List.Add(this); d.It.Added(this); }
+        if (Folder != null) lock (d.It.List) d.It.List.Add(this);
+        try { f.It.Removed(); } finally { if (Folder != null) d.It.Added(this); }
         foreach (ExplorerClass e in App.Exps) e.Drop(this);
     }
     public void Display(object Modal = null) => ((InspectorClass)GetInspector).Display();
@@ -353,7 +353,8 @@ public class ExplorerClass : Explorer, IWin
     public void Close()
     {
         if (closed) return;
-        closed = true; close?.Invoke(); app.Exps.List.Remove(this); app.Gone(this, CommandBars);
+        closed = true;
+        try { close?.Invoke(); } finally { app.Exps.List.Remove(this); app.Gone(this, CommandBars); }
     }
     // Stand-in helper playing the user: selects items of the current folder, raising SelectionChange.
     public void SelectItems(params object[] items)
@@ -395,8 +396,8 @@ class InspectorClass : Inspector, IWin
     {
         if (SaveMode == OlInspectorClose.olSave) item.Save();
         item.Detach();
-        if (shown) { shown = false; close?.Invoke(); app.Insps.List.Remove(this); }
-        app.Gone(this, CommandBars);
+        bool was = shown; shown = false;
+        try { if (was) close?.Invoke(); } finally { app.Insps.List.Remove(this); app.Gone(this, CommandBars); }
     }
     public event InspectorEvents_10_DeactivateEventHandler Deactivate;
     event InspectorEvents_10_ActivateEventHandler InspectorEvents_10_Event.Activate { add => act += value; remove => act -= value; }
