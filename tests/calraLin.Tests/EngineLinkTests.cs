@@ -107,11 +107,15 @@ namespace calraLin.Tests
             CallStateManager.GetInstance().Register(observer);
             CallStateManager.GetInstance().ConnectionClosed += onClosed;
             CallStateManager.GetInstance().CallManager.Connection_Closed += onManagerClosed;
+            Microsoft.Office.Core.CommandBarButton call = (Microsoft.Office.Core.CommandBarButton)m_addIn.Explorer.CommandBars.FindControl(Type.Missing, Type.Missing, "GaldeviaCall", Type.Missing);
+            m_addIn.Explorer.SelectItems(m_addIn.Contacts.Items[1]);
+            Assert.True(call.Enabled);
             try
             {
                 RestartEngine();
                 Assert.True(AddInFixture.WaitFor(() => closed == 1 && managerClosed == 1 && observer.Has("closed")));
                 Assert.Empty(ContactManager.Instance.FindContact("5550110"));
+                Assert.False(call.Enabled);
                 Assert.Null(CallStateManager.GetInstance().ConvertNumber("5551234567"));
             }
             finally
