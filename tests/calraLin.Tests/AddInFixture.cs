@@ -89,6 +89,17 @@ namespace calraLin.Tests
             return contact;
         }
 
+        /// <summary>
+        /// Waits for the link, then for one round trip, so that what the engine answered after
+        /// registering (settings, index reload) has been handled.
+        /// </summary>
+        public static void WaitConnected()
+        {
+            Assert.True(WaitFor(() => APIInterface.Connected, 30000));
+            Thread.Sleep(200);
+            Assert.NotNull(CallStateManager.GetInstance().ConvertNumber("1"));
+        }
+
         public static bool WaitFor(Func<bool> condition, int timeoutMs = 10000)
         {
             Stopwatch watch = Stopwatch.StartNew();

@@ -19,7 +19,7 @@ namespace calraLin.Tests
         public ContactTests(AddInFixture addIn)
         {
             m_addIn = addIn;
-            Assert.True(AddInFixture.WaitFor(() => APIInterface.Connected && Config.UserEnableOutlook, 30000));
+            AddInFixture.WaitConnected();
         }
 
         private MAPIFolder NewFolder()

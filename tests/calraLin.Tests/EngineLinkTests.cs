@@ -17,7 +17,7 @@ namespace calraLin.Tests
         public EngineLinkTests(AddInFixture addIn)
         {
             m_addIn = addIn;
-            Assert.True(AddInFixture.WaitFor(() => APIInterface.Connected, 30000));
+            AddInFixture.WaitConnected();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace calraLin.Tests
         public RequestTests(AddInFixture addIn)
         {
             m_addIn = addIn;
-            Assert.True(AddInFixture.WaitFor(() => APIInterface.Connected, 30000));
+            AddInFixture.WaitConnected();
         }
 
         /// <summary>
