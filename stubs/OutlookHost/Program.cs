@@ -17,7 +17,7 @@ static class Program
   help | contacts | journal | quit
   select N                  select item N of the explorer's current folder
   folder contacts|journal   switch the explorer's folder
-  click call|options|help|about   click the add-in's button in the explorer
+  click call|callMenu|options|help|about   click the add-in's toolbar or menu button
   open N | openjournal N    open contact N / journal item N in an inspector
   inspect click|close       click the call button on / close the last inspector
   add First|Last|Company|BusinessPhone|MobilePhone|HomePhone
@@ -122,8 +122,8 @@ static class Program
 
     static void Click(CommandBars bars, System.Action activate, string which)
     {
-        var tags = new[] { "call", "options", "help", "about" };
-        if (!tags.Contains(which)) { Say("click call|options|help|about"); return; }
+        var tags = new[] { "call", "callMenu", "options", "help", "about" };
+        if (!tags.Contains(which)) { Say("click call|callMenu|options|help|about"); return; }
         var tag = "Galdevia" + char.ToUpper(which[0]) + which.Substring(1);
         activate(); // the user's click brings that window to the front
         var ctl = bars.FindControl(Tag: tag);

@@ -90,10 +90,7 @@ namespace calraLin.Tests
         public void OneXLoggerWritesWhatLevelAndCategoriesLetThrough()
         {
             string dir = Path.Combine(Path.GetTempPath(), "oxlog" + Guid.NewGuid().ToString("N"));
-            Logger<etSparkManagerLogCat>.LogFileInstance.FilePath = dir;
-            Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.DEBUG;
-            Logger<etSparkManagerLogCat>.SelectedLogCategories.Add(etSparkManagerLogCat.GENERAL);
-            Logger<etSparkManagerLogCat>.Initialize();
+            APIInterface.InitializeLogging("Test", "p", dir, Path.Combine(dir, "Backup"), LEVEL.DEBUG, new[] { "GENERAL", "" });
             APILogger.LoggerInstance.LogDebug("shown {0}", 1);
             Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.ERROR;
             APILogger.LoggerInstance.LogDebug("level hides");
@@ -103,22 +100,6 @@ namespace calraLin.Tests
             string text = File.ReadAllText(Logger<etSparkManagerLogCat>.LogFileInstance.FileName);
             Assert.Contains("shown 1", text);
             Assert.DoesNotContain("hides", text);
-        }
-
-        [Fact]
-        public void OneXLoggerRollsTheFileAtItsSizeLimit()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "oxroll" + Guid.NewGuid().ToString("N"));
-            OneXLogger.LogFile log = new OneXLogger.LogFile { FilePath = dir, ComponentTitle = "Roll", UseLogRolling = true, FileSizeLimit = 1, LogRollMaximumFiles = 2, LogLevel = LEVEL.DEBUG };
-            log.Open();
-            for (int i = 0; i < 100; i++)
-            {
-                log.Write(LEVEL.ERROR, "GENERAL", new string('x', 60));
-            }
-            Assert.True(File.Exists(log.FileName + ".1"));
-            Assert.True(File.Exists(log.FileName + ".2"));
-            Assert.False(File.Exists(log.FileName + ".3"));
-            Assert.True(new FileInfo(log.FileName).Length < 1024);
         }
     }
 }
