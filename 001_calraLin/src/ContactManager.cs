@@ -294,15 +294,14 @@ namespace calraLin
         public void ContactManager_Connection_Closed()
         {
             LogDebug("Connection Closed event has been received\n");
-            ClearContacts();
-            m_bIsContactStoreRead = false;
-
-            // Saving happens after ClearContacts, so the store written to disk is the cleared
-            // index.
+            // Saving happens before ClearContacts, so the store written to disk is the full index.
             if (m_bIsHashDirty) //If new items added to Hash, or one removed
             {
                 SaveIndexToFile();
             }
+            ClearContacts();
+            m_bIsContactStoreRead = false;
+
             m_bIsHashDirty = false;
             m_nFoldersAdded = 0;
             m_nContactsAdded = 0;

@@ -66,10 +66,15 @@ namespace calraLin
             {
                 LogError("ThisAddIn: " + exc.Message);
             }
+            // The link's close must not clear the index that ContactManager saves on its way out.
+            CallManager callManager = CallStateManager.GetInstance().CallManager;
+            callManager.Integration_Modified -= new CallManager.IntegrationModifiedEvent(ContactManager.Instance.ContactManager_Integration_Modified);
+            callManager.Connection_Closed -= new CallManager.ConnectionClosedEvent(ContactManager.Instance.ContactManager_Connection_Closed);
             // Also ends ContactManager, which saves the contact index.
             CallStateManager.GetInstance().Terminate();
             OutlookInterface.Instance.Terminate();
             APIInterface.Stop();
+            Config.Save();
             DebugLog.Stop();
             m_application = null;
         }

@@ -155,7 +155,9 @@ public class ApplicationClass : Application
         Ns.Defaults[OlDefaultFolders.olFolderContacts] = root.Sub.Make("Contacts", OlItemType.olContactItem);
         Ns.Defaults[OlDefaultFolders.olFolderJournal] = root.Sub.Make("Journal", OlItemType.olJournalItem);
     }
-    internal static string NewId() => "00000000" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+    // Numbered in the order things are made: a store filled the same way has the same ids at each start, as Outlook's store keeps them.
+    static int lastId;
+    internal static string NewId() => "00000000" + System.Threading.Interlocked.Increment(ref lastId).ToString("X24");
     public NameSpace Session => Ns;
     public NameSpace GetNamespace(string Type) => Type?.ToUpperInvariant() == "MAPI" ? Ns : throw new COMException("Unknown namespace type: " + Type);
     public object CreateItem(OlItemType ItemType) => FolderClass.New(this, ItemType, null);

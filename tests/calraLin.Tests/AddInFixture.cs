@@ -9,8 +9,29 @@ using Microsoft.Office.Interop.Outlook;
 using SparkManager;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
 namespace calraLin.Tests
 {
+    static class DataFolder
+    {
+        /// <summary>
+        /// The add-in keeps its settings, index and logs under Mono's ApplicationData folder: the
+        /// tests point it at a folder of their own before any of them runs.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Use()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
+        }
+    }
+
     /// <summary>
     /// The engine stand-in as a child process: typed commands in, printed messages out.
     /// </summary>
@@ -19,9 +40,11 @@ namespace calraLin.Tests
         public static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/onexcengine/bin/Debug/net10.0/onexcengine");
         private readonly Process m_process;
         private readonly StringBuilder m_output = new StringBuilder();
+        public readonly int Port;
 
         public Engine(int port)
         {
+            Port = port;
             m_process = new Process { StartInfo = new ProcessStartInfo(Exe, port.ToString()) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true } };
             m_process.OutputDataReceived += (s, e) => { lock (m_output) m_output.AppendLine(e.Data); };
             m_process.Start();
@@ -60,10 +83,7 @@ namespace calraLin.Tests
 
         public AddInFixture()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            APIInterface.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            APIInterface.Port = FreePort();
             Engine = new Engine(APIInterface.Port);
 
             Contacts = App.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
@@ -75,6 +95,15 @@ namespace calraLin.Tests
 
             AddIn.ThisAddIn_Startup(App);
             Assert.True(WaitFor(() => APIInterface.Connected && calraLin.Utils.Config.UserEnableOutlook, 30000));
+        }
+
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public static ContactItem AddContact(MAPIFolder folder, string first, string last, string business, string mobile)

@@ -1,10 +1,62 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using calraLin.Utils;
+using Microsoft.Office.Interop.Outlook;
+using SparkManager;
 using Xunit;
 
 namespace calraLin.Tests
 {
+    /// <summary>
+    /// An add-in in an AppDomain of its own, as in a new Outlook process, on a store filled the
+    /// same way each time.
+    /// </summary>
+    public class AddInDomain : MarshalByRefObject
+    {
+        private ApplicationClass m_app;
+        private readonly ThisAddIn m_addIn = new ThisAddIn();
+
+        public static AddInDomain Start(int port)
+        {
+            AppDomain domain = AppDomain.CreateDomain("AddIn" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
+            AddInDomain addIn = (AddInDomain)domain.CreateInstanceAndUnwrap(typeof(AddInDomain).Assembly.FullName, typeof(AddInDomain).FullName);
+            addIn.Startup(port);
+            return addIn;
+        }
+
+        public void Startup(int port)
+        {
+            m_app = new ApplicationClass();
+            AddInFixture.AddContact(m_app.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts), "Bob", "Tester", "+1 555 0110", null);
+            APIInterface.Port = port;
+            m_addIn.ThisAddIn_Startup(m_app);
+            AddInFixture.WaitConnected();
+        }
+
+        public void IndexContacts()
+        {
+            ContactManager.Instance.AddFolder(m_app.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts));
+        }
+
+        public string Match(string number)
+        {
+            return ContactManager.Instance.FindContact(number).Select(c => c.FullName).SingleOrDefault();
+        }
+
+        /// <summary>
+        /// Returns once the engine link's close has been handled, where Mono reports it.
+        /// </summary>
+        public void Shutdown()
+        {
+            bool closed = false;
+            CallStateManager.GetInstance().CallManager.Connection_Closed += () => closed = true;
+            m_addIn.ThisAddIn_Shutdown();
+            AddInFixture.WaitFor(() => closed, 2000);
+        }
+    }
+
     public class AddInTests
     {
         [Fact]
@@ -26,6 +78,44 @@ namespace calraLin.Tests
             Assert.Contains("ThisAddIn: started", log);
             Assert.Contains("ThisAddIn: shutting down", log);
             Assert.True(File.Exists(Path.Combine(home, "calraLin", "OutlookIntegratorAPILog.txt")));
+        }
+
+        [Fact]
+        public void ShutdownWithTheLinkUpKeepsTheIndexForTheNextStart()
+        {
+            string data = Utility.GetDataDirectoryPath();
+            File.Delete(Path.Combine(data, "OutlookContactStore.xml"));
+            using (Engine engine = new Engine(AddInFixture.FreePort()))
+            {
+                AddInDomain first = AddInDomain.Start(engine.Port);
+                first.IndexContacts();
+                first.Shutdown();
+                AddInDomain next = AddInDomain.Start(engine.Port);
+                try
+                {
+                    Assert.Equal("Bob Tester", next.Match("5550110"));
+                }
+                finally
+                {
+                    next.Shutdown();
+                }
+            }
+        }
+
+        [Fact]
+        public void ShutdownSavesTheSettingsStoredWhileRunning()
+        {
+            // With no index to load, the start re-indexes and stores the time in LastIndex.
+            File.Delete(Path.Combine(Utility.GetDataDirectoryPath(), "OutlookContactStore.xml"));
+            string file = Path.Combine(Utility.GetDataDirectoryPath(), "OutlookIntegratorConfig.xml");
+            File.Delete(file);
+            using (Engine engine = new Engine(AddInFixture.FreePort()))
+            {
+                AddInDomain.Start(engine.Port).Shutdown();
+            }
+            ConfigFile settings = new ConfigFile(file);
+            settings.Load();
+            Assert.NotNull(settings.GetValue("LastIndex"));
         }
     }
 }

@@ -96,7 +96,7 @@ namespace calraLin.Tests
         }
 
         [Fact]
-        public void ConnectionLossIsToldAndClearsTheIndex()
+        public void ConnectionLossIsToldAndTheIndexComesBackWithTheEngine()
         {
             ContactManager.Instance.AddFolder(m_addIn.Contacts);
             Assert.NotEmpty(ContactManager.Instance.FindContact("5550110"));
@@ -117,6 +117,9 @@ namespace calraLin.Tests
                 Assert.Empty(ContactManager.Instance.FindContact("5550110"));
                 Assert.False(call.Enabled);
                 Assert.Null(CallStateManager.GetInstance().ConvertNumber("5551234567"));
+                // The index saved at the loss is loaded again when the engine is back.
+                AddInFixture.WaitConnected();
+                Assert.NotEmpty(ContactManager.Instance.FindContact("5550110"));
             }
             finally
             {

@@ -74,9 +74,12 @@ namespace calraLin.UI
             {
                 Config.CallToastDuration = value;
             }
-            if (ParseNumber(TextBoxMinDigitsToMatch.Text, Int32.MaxValue, out value))
+            // The index is keyed on the last MinDigitsToMatch digits, so a new length re-indexes.
+            if (ParseNumber(TextBoxMinDigitsToMatch.Text, Int32.MaxValue, out value)
+                && value != Config.MinDigitsToMatch)
             {
                 Config.MinDigitsToMatch = value;
+                ContactManager.Instance.IndexContacts();
             }
             // Setting the period restarts the re-index timer, so it is only set when it changed.
             if (ParseNumber(TextBoxReIndexDuration.Text, MAX_REINDEX_DAYS, out value)
