@@ -231,6 +231,12 @@ namespace calraLin
                 OnConnectionClosedEvent();
                 Close();
             }
+            catch (ObjectDisposedException)
+            {
+                // Closed by Close() while the last message was handled: the link has ended.
+                OnConnectionClosedEvent();
+                Close();
+            }
             catch (Exception eException)
             {
                 LogError(eException.ToString());

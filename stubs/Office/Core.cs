@@ -7,8 +7,8 @@ using System.Linq;
 namespace Microsoft.Office.Core;
 
 public enum MsoControlType { msoControlButton = 1, msoControlPopup = 10 }
-public enum MsoButtonStyle { msoButtonAutomatic = 0, msoButtonIcon = 1, msoButtonCaption = 2, msoButtonIconAndCaption = 3 }
-public enum MsoBarPosition { msoBarLeft = 0, msoBarTop = 1, msoBarRight = 2, msoBarBottom = 3, msoBarFloating = 4, msoBarPopup = 5, msoBarMenuBar = 6 }
+public enum MsoButtonStyle { msoButtonIconAndCaption = 3 }
+public enum MsoBarPosition { msoBarTop = 1, msoBarMenuBar = 6 }
 public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton Ctrl, ref bool CancelDefault);
 
 public class CommandBars : IEnumerable
@@ -84,10 +84,8 @@ public abstract class CommandBarControl
     public int Id { get; internal set; }
     public string Caption { get; set; } = "";
     public string Tag { get; set; } = "";
-    public string TooltipText { get; set; } = "";
     public bool Enabled { get; set; } = true;
     public bool Visible { get; set; } = true;
-    public bool BeginGroup { get; set; }
     public CommandBar Parent { get; internal set; }
     public void Delete(object Temporary = null) { Parent?.Controls.List.Remove(this); Parent = null; }
     public virtual void Execute() { }
@@ -103,7 +101,6 @@ public class CommandBarButton : CommandBarControl
 {
     internal CommandBarButton() : base(MsoControlType.msoControlButton) { }
     public MsoButtonStyle Style { get; set; }
-    public int FaceId { get; set; }
     public stdole.IPictureDisp Picture { get; set; }
     public event _CommandBarButtonEvents_ClickEventHandler Click;
     // Delivered only when enabled; like Office, every button in any open window with the same Tag gets the click.

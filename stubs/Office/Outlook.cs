@@ -10,8 +10,8 @@ namespace Microsoft.Office.Interop.Outlook;
 
 public enum OlItemType { olMailItem = 0, olContactItem = 2, olJournalItem = 4 }
 public enum OlDefaultFolders { olFolderDeletedItems = 3, olFolderContacts = 10, olFolderJournal = 11 }
-public enum OlInspectorClose { olSave = 0, olDiscard = 1, olPromptForSave = 2 }
-public enum OlFolderDisplayMode { olFolderDisplayNormal = 0, olFolderDisplayFolderOnly = 1, olFolderDisplayNoNavigation = 2 }
+public enum OlInspectorClose { olDiscard = 1 }
+public enum OlFolderDisplayMode { olFolderDisplayNormal = 0 }
 
 public delegate void ItemsEvents_ItemAddEventHandler(object Item);
 public delegate void ItemsEvents_ItemChangeEventHandler(object Item);
@@ -31,7 +31,7 @@ public interface Application
 {
     NameSpace Session { get; } Explorers Explorers { get; } Inspectors Inspectors { get; }
     NameSpace GetNamespace(string Type); object CreateItem(OlItemType ItemType);
-    Explorer ActiveExplorer(); Inspector ActiveInspector();
+    Explorer ActiveExplorer();
 }
 public interface NameSpace
 {
@@ -164,7 +164,6 @@ public class ApplicationClass : Application
     public Explorers Explorers => Exps;
     public Inspectors Inspectors => Insps;
     public Explorer ActiveExplorer() => z.OfType<Explorer>().LastOrDefault();
-    public Inspector ActiveInspector() => z.OfType<Inspector>().LastOrDefault();
     internal ExplorerClass Open(MAPIFolder f) { var e = new ExplorerClass(this, f); Exps.List.Add(e); return e; }
     internal void Front(IWin w)
     {
@@ -393,10 +392,8 @@ class InspectorClass : Inspector, IWin
     public CommandBars CommandBars { get; }
     public void Display(object Modal = null) { if (!shown) { shown = true; app.Insps.List.Add(this); app.Insps.Raise(this); } app.Front(this); }
     public void Activate() => Display();
-    // olPromptForSave cannot prompt here: only olSave saves.
     public void Close(OlInspectorClose SaveMode)
     {
-        if (SaveMode == OlInspectorClose.olSave) item.Save();
         item.Detach();
         bool was = shown; shown = false;
         try { if (was) close?.Invoke(); } finally { app.Insps.List.Remove(this); app.Gone(this, CommandBars); }

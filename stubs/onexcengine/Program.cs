@@ -15,16 +15,10 @@ int nextClient = 0, nextSession = 0, nextRequest = 0;
 
 int port = 6225;
 if (args.Length > 0 && !int.TryParse(args[0], out port))
-{ Console.Error.WriteLine("usage: onexcengine [port] [settings-file]"); return 2; }
+{ Console.Error.WriteLine("usage: onexcengine [port]"); return 2; }
 foreach (var (k, v) in new[] { ("UserEnableOutlookIntegrator", "1"), ("EnablePopupAlerts", "1"),
     ("DialPlanCountryCode", "1"), ("DialPlanInternationalAccessCode", "011"), ("DialPlanLongDistanceAccessCode", "1"),
     ("DialPlanOutsideLineAccessCode", "9"), ("DialPlanInternalExtensNumbLength", "5") }) Settings[k] = v;
-if (args.Length > 1)
-    foreach (var raw in File.ReadAllLines(args[1]))
-    {
-        string l = raw.Trim(); int eq = l.IndexOf('=');
-        if (l.Length > 0 && l[0] != '#' && eq > 0) Settings[l[..eq].Trim()] = l[(eq + 1)..].Trim();
-    }
 Loggers["onexcengine"] = new Logger { Component = "onexcengine", Level = "NOTICE",
     Available = { "GENERAL", "NETWORK", "SESSION", "SETTINGS" }, Selected = { "GENERAL", "SESSION" } };
 var listener = new TcpListener(IPAddress.Loopback, port);

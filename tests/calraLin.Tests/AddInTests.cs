@@ -18,6 +18,8 @@ namespace calraLin.Tests
         private ApplicationClass m_app;
         private readonly ThisAddIn m_addIn = new ThisAddIn();
 
+        public int IncomingCalls;
+
         public static AddInDomain Start(int port)
         {
             AppDomain domain = AppDomain.CreateDomain("AddIn" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
@@ -32,7 +34,20 @@ namespace calraLin.Tests
             AddInFixture.AddContact(m_app.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts), "Bob", "Tester", "+1 555 0110", null);
             APIInterface.Port = port;
             m_addIn.ThisAddIn_Startup(m_app);
+            CallStateManager.GetInstance().CallIncoming += (s, a) => IncomingCalls++;
+        }
+
+        public void WaitConnected()
+        {
             AddInFixture.WaitConnected();
+        }
+
+        /// <summary>
+        /// A late attempt, as APIInterface's retry timer makes it.
+        /// </summary>
+        public bool ConnectAgain()
+        {
+            return APIInterface.ConnectAPIManager();
         }
 
         public void IndexContacts()
@@ -88,11 +103,13 @@ namespace calraLin.Tests
             using (Engine engine = new Engine(AddInFixture.FreePort()))
             {
                 AddInDomain first = AddInDomain.Start(engine.Port);
+                first.WaitConnected();
                 first.IndexContacts();
                 first.Shutdown();
                 AddInDomain next = AddInDomain.Start(engine.Port);
                 try
                 {
+                    next.WaitConnected();
                     Assert.Equal("Bob Tester", next.Match("5550110"));
                 }
                 finally
@@ -111,11 +128,37 @@ namespace calraLin.Tests
             File.Delete(file);
             using (Engine engine = new Engine(AddInFixture.FreePort()))
             {
-                AddInDomain.Start(engine.Port).Shutdown();
+                AddInDomain addIn = AddInDomain.Start(engine.Port);
+                addIn.WaitConnected();
+                addIn.Shutdown();
             }
             ConfigFile settings = new ConfigFile(file);
             settings.Load();
             Assert.NotNull(settings.GetValue("LastIndex"));
+        }
+
+        [Fact]
+        public void StartedBeforeTheEngineMakesOneLinkAndHandlesEachCallOnce()
+        {
+            int port = AddInFixture.FreePort();
+            AddInDomain addIn = AddInDomain.Start(port);
+            try
+            {
+                using (Engine engine = new Engine(port))
+                {
+                    addIn.WaitConnected();
+                    Assert.True(addIn.ConnectAgain());
+                    engine.Type("call 5550110 Bob");
+                    Assert.True(AddInFixture.WaitFor(() => addIn.IncomingCalls > 0));
+                    System.Threading.Thread.Sleep(500);
+                    Assert.Equal(1, addIn.IncomingCalls);
+                    Assert.DoesNotContain("client 2", engine.Output);
+                }
+            }
+            finally
+            {
+                addIn.Shutdown();
+            }
         }
     }
 }

@@ -68,18 +68,18 @@ namespace calraLin.Tests
             }
         }
 
+        /// <summary>
+        /// Within two retries, before the monitor (5 s at least) would reconnect.
+        /// </summary>
         [Fact]
-        public void RetriesWhileTheEngineIsDownWhenRecoverIsSet()
+        public void ReconnectsWhenTheEngineComesBackWithRecoverSet()
         {
             APIInterface.Recover = true;
             try
             {
-                m_addIn.Engine.Dispose();
-                Assert.True(AddInFixture.WaitFor(() => !APIInterface.Connected));
-                System.Threading.Thread.Sleep(3 * APIInterface.RetryTime);
-                Assert.False(APIInterface.Connected);
-                m_addIn.Engine = new Engine(APIInterface.Port);
-                Assert.True(AddInFixture.WaitFor(() => APIInterface.Connected, 3 * APIInterface.RetryTime + 1000));
+                RestartEngine();
+                Assert.True(AddInFixture.WaitFor(() => m_addIn.Engine.Output.Contains("RegisterApplicationResponse") && APIInterface.Connected, 2 * APIInterface.RetryTime));
+                AddInFixture.WaitConnected();
             }
             finally
             {

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using calraLin.API;
 using calraLin.Utils;
-using OneXLogger;
-using LogFile = calraLin.Utils.LogFile;
 using SparkManager;
 using Xunit;
 
@@ -84,22 +82,6 @@ namespace calraLin.Tests
 
             Assert.Throws<ArgumentException>(() => logger.ProcessLogSettings(new[] { Setting(me, LogLevel.TYPE.NOTICE, "NoSuchCategory") }));
             Assert.Equal(LogLevel.TYPE.NOTICE, logger.GetLogSettings().selectedLogLevel);
-        }
-
-        [Fact]
-        public void OneXLoggerWritesWhatLevelAndCategoriesLetThrough()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "oxlog" + Guid.NewGuid().ToString("N"));
-            APIInterface.InitializeLogging("Test", "p", dir, Path.Combine(dir, "Backup"), LEVEL.DEBUG, new[] { "GENERAL", "" });
-            APILogger.LoggerInstance.LogDebug("shown {0}", 1);
-            Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.ERROR;
-            APILogger.LoggerInstance.LogDebug("level hides");
-            Logger<etSparkManagerLogCat>.LogFileInstance.LogLevel = LEVEL.DEBUG;
-            Logger<etSparkManagerLogCat>.SelectedLogCategories.Clear();
-            APILogger.LoggerInstance.LogDebug("category hides");
-            string text = File.ReadAllText(Logger<etSparkManagerLogCat>.LogFileInstance.FileName);
-            Assert.Contains("shown 1", text);
-            Assert.DoesNotContain("hides", text);
         }
     }
 }

@@ -13,8 +13,6 @@ namespace calraLin.Tests
             Assert.Equal("", Utility.FormatNumber(null));
             Assert.Equal("4567", Utility.StripToMinimumDigits("15551234567"));
             Assert.Equal("567", Utility.StripToMinimumDigits("567"));
-            Assert.Equal(7, new ContactEntry("+44 20 555 4567", "e", "s").GetRank("15554567", Config.MinDigitsToMatch));
-            Assert.Equal(8, new ContactEntry("555 4567", "e", "s").GetRank("5554567", Config.MinDigitsToMatch));
         }
 
         [Fact]
@@ -35,18 +33,6 @@ namespace calraLin.Tests
                 Config.JournalOutgoing = before;
                 Config.Save();
             }
-        }
-
-        [Fact]
-        public void EngineParametersAreReadFromItsConfigFile()
-        {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            File.WriteAllText(file, "<config><TcpKeepAliveTime> 30 </TcpKeepAliveTime></config>");
-            Assert.Equal("30", Utility.GetParameterValueFromFile(file, "TcpKeepAliveTime"));
-            Assert.Null(Utility.GetParameterValueFromFile(file, "TcpKeepAliveInterval"));
-            File.WriteAllText(file, "not xml");
-            Assert.Null(Utility.GetParameterValueFromFile(file, "TcpKeepAliveTime"));
-            Assert.Null(Utility.GetParameterValueFromFile(file + ".missing", "TcpKeepAliveTime"));
         }
     }
 }

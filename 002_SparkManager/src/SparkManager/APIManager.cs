@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using calraLin.API;
 
@@ -30,13 +31,27 @@ namespace SparkManager
         public APIManager()
         {
             MsgReceivedEvent += new MsgReceivedEventManager(OnXMLReceived);
-            ConnectionClosedEvent += new ConnectionEventManager(OnConnectionClosed);
         }
 
+        private readonly object m_connectLock = new object();
+
         /// <summary>
-        /// Opens the link and sends the registration; false when the link could not be made.
+        /// Opens the link and sends the registration; false when the link could not be made. One
+        /// link at a time: true at once while one is open.
         /// </summary>
         public bool Connect(int port, string address, RegisterApplicationRequest registerRequest)
+        {
+            lock (m_connectLock)
+            {
+                if (IsConnected())
+                {
+                    return true;
+                }
+                return Open(port, address, registerRequest);
+            }
+        }
+
+        private bool Open(int port, string address, RegisterApplicationRequest registerRequest)
         {
             try
             {
@@ -127,11 +142,17 @@ namespace SparkManager
             }
         }
 
-        private void OnConnectionClosed()
+        /// <summary>
+        /// Called by the receive path that ends a link. The base skips the event when no socket is
+        /// held, which loses the close when another thread's Close drops the socket meanwhile.
+        /// Raised from the thread pool, so that the receive path has closed the old socket before
+        /// a handler connects again.
+        /// </summary>
+        protected override void OnConnectionClosedEvent()
         {
             if (SocketClosedEvent != null)
             {
-                SocketClosedEvent(this);
+                ThreadPool.QueueUserWorkItem(delegate { SocketClosedEvent(this); });
             }
         }
     }
