@@ -13,6 +13,9 @@ namespace calraLin
     {
         public override Boolean Initialize()
         {
+            // The strings' window is built here, on Outlook's thread: WPF refuses to build it on
+            // the engine link's thread, where the journal entries first ask it for a string.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ResourceWindow).TypeHandle);
             WindowCallToast.Instance.Initialize();
             WindowContactPopup.Instance.Initialize();
             WindowIndexContacts.Instance.Initialize();

@@ -13,11 +13,6 @@ namespace calraLin.UI
         private static WindowIndexContacts m_instance = null;
 
         /// <summary>
-        /// Set by Terminate, so that Closing lets the window really close.
-        /// </summary>
-        private bool m_bTerminating = false;
-
-        /// <summary>
         /// Number of items to index, as last reported; 0 until the count is known.
         /// </summary>
         private int m_nTotal = 0;
@@ -67,36 +62,13 @@ namespace calraLin.UI
             oi.ThreadCompleted += new OutlookInterface.ThreadCompletedEvent(outlookInterface_ThreadCompleted);
         }
 
-        /// <summary>
-        /// Unsubscribes, really closes the window and clears the instance.
-        /// </summary>
-        public void Terminate()
-        {
-            if (m_instance != null)
-            {
-                OutlookInterface oi = OutlookInterface.Instance;
-                oi.ContactIndexingStarted -= new OutlookInterface.ContactIndexingStartedEvent(m_instance.outlookInterface_ContactIndexingStarted);
-                oi.ContactCountUpdated -= new OutlookInterface.ContactCountUpdatedEvent(m_instance.outlookInterface_ContactCountUpdated);
-                oi.ThreadCompleted -= new OutlookInterface.ThreadCompletedEvent(m_instance.outlookInterface_ThreadCompleted);
-
-                m_instance.m_progressTimer.Stop();
-                m_instance.m_bTerminating = true;
-                m_instance.Close();
-                m_instance = null;
-            }
-        }
-
         // The three events come from the indexing threads, so each hands its work to the
-        // window's dispatcher; work arriving after Terminate is dropped.
+        // window's dispatcher.
 
         private void outlookInterface_ContactIndexingStarted()
         {
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                if (m_bTerminating)
-                {
-                    return;
-                }
                 m_nTotal = 0;
                 ProgressBarIndex.IsIndeterminate = true;
                 ProgressBarIndex.Value = 0;
@@ -109,10 +81,6 @@ namespace calraLin.UI
         {
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                if (m_bTerminating)
-                {
-                    return;
-                }
                 m_nTotal = count;
                 ProgressBarIndex.Maximum = Math.Max(count, 1);
                 ProgressBarIndex.IsIndeterminate = false;
@@ -126,10 +94,6 @@ namespace calraLin.UI
         {
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                if (m_bTerminating)
-                {
-                    return;
-                }
                 m_progressTimer.Stop();
                 Hide();
             }));
@@ -151,15 +115,13 @@ namespace calraLin.UI
         }
 
         /// <summary>
-        /// A closed window cannot be shown again, so closing only hides it until Terminate.
+        /// A closed window cannot be shown again, so closing only hides it; it ends with the
+        /// process.
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            if (!m_bTerminating)
-            {
-                e.Cancel = true;
-                Hide();
-            }
+            e.Cancel = true;
+            Hide();
         }
     }
 }
