@@ -61,7 +61,7 @@ namespace calraLin.Tests
         }
 
         /// <summary>
-        /// Returns once the engine link's close has been handled, where Mono reports it.
+        /// Returns once the engine link's close has been handled (2 s at most).
         /// </summary>
         public void Shutdown()
         {

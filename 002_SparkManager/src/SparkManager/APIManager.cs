@@ -27,13 +27,12 @@ namespace SparkManager
         public event ReceivedEventManager ReceivedEvent;
         public delegate void ClosedEventManager(object sender);
         public event ClosedEventManager SocketClosedEvent;
+        private readonly object m_connectLock = new object();
 
         public APIManager()
         {
             MsgReceivedEvent += new MsgReceivedEventManager(OnXMLReceived);
         }
-
-        private readonly object m_connectLock = new object();
 
         /// <summary>
         /// Opens the link and sends the registration; false when the link could not be made. One
