@@ -39,6 +39,9 @@ static class Program
         explorer.Display();
         journal.Items.ItemAdd += item => Say($"Outlook: journal entry saved: {Describe(item)}");
 
+        // Registers the add-in as its setup does for Outlook: Config.ApplicationPath finds its folder here.
+        using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Office\Outlook\Addins\calraLin"))
+            key.SetValue("Manifest", Path.GetDirectoryName(typeof(calraLin.ThisAddIn).Assembly.Location) + @"\calraLin.vsto|vstolocal");
         var addIn = new calraLin.ThisAddIn();
         Run(() => addIn.ThisAddIn_Startup(app));
         Say(HelpText);

@@ -83,12 +83,20 @@ namespace calraLin.Tests
             string dir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/OutlookHost/"));
             ProcessStartInfo start = new ProcessStartInfo("mono", dir + "bin/Debug/net48/OutlookHost.exe " + dir + "contacts.txt") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(home, "registry");
+            start.EnvironmentVariables["MONO_HELP_VIEWER"] = "echo";
+            string output;
             using (Process host = Process.Start(start))
             {
+                host.StandardInput.WriteLine("click help");
                 host.StandardInput.WriteLine("quit");
-                Assert.Contains("Outlook stand-in closed.", host.StandardOutput.ReadToEnd() + host.StandardError.ReadToEnd());
+                output = host.StandardOutput.ReadToEnd() + host.StandardError.ReadToEnd();
                 host.WaitForExit();
             }
+            Assert.Contains("Outlook stand-in closed.", output);
+            string help = dir + "bin/Debug/net48/IntegratorforOutlook.chm";
+            Assert.Contains(help, output);
+            Assert.True(File.Exists(help));
             string log = File.ReadAllText(Path.Combine(home, "calraLin", "OutlookIntegratorLog.txt"));
             Assert.Contains("ThisAddIn: started", log);
             Assert.Contains("ThisAddIn: shutting down", log);
