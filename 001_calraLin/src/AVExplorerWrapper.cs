@@ -168,10 +168,9 @@ namespace calraLin
         /// <param name="CancelDefault"></param>
         private void btnGaldeviaOptions_Click(CommandBarButton Ctrl, ref Boolean CancelDefault)
         {
-            // The options, help and about handlers run when this explorer is active or when the
-            // clicked control carries the expected tag. The call button checks only whether the
-            // explorer is active.
-            if (!mIsActiveExplorer && Ctrl.Tag != "GaldeviaOptions")
+            // Every open explorer gets the shared button's click, so the options, help and about
+            // handlers run only in the active explorer and for the control with their own tag.
+            if (!mIsActiveExplorer || Ctrl.Tag != "GaldeviaOptions")
             {
                 return;
             }
@@ -192,7 +191,7 @@ namespace calraLin
         /// <param name="CancelDefault"></param>
         private void btnGaldeviaHelp_Click(CommandBarButton Ctrl, ref Boolean CancelDefault)
         {
-            if (!mIsActiveExplorer && Ctrl.Tag != "GaldeviaHelp")
+            if (!mIsActiveExplorer || Ctrl.Tag != "GaldeviaHelp")
             {
                 return;
             }
@@ -207,7 +206,7 @@ namespace calraLin
         }
         private void btnGaldeviaAbout_Click(CommandBarButton Ctrl, ref Boolean CancelDefault)
         {
-            if (!mIsActiveExplorer && Ctrl.Tag != "GaldeviaAbout")
+            if (!mIsActiveExplorer || Ctrl.Tag != "GaldeviaAbout")
             {
                 return;
             }

@@ -264,13 +264,9 @@ namespace calraLin
             bool bRtn = false;
             LogMessage("StartCall() " + sNumber);
 
-            // Only the first contact dialled for a number is kept until a matching outgoing
-            // history entry removes it, so redialling the same number with another contact keeps
-            // the earlier one.
-            if (!m_calledContacts.ContainsKey(sNumber))
-            {
-                m_calledContacts.Add(sNumber, CallingContact);
-            }
+            // The last contact dialled for a number is kept until a matching outgoing history
+            // entry removes it.
+            m_calledContacts[sNumber] = CallingContact;
             
             // The contact is remembered even when no call manager exists or the call fails to
             // start, so it stays in the map until an outgoing history entry for that number

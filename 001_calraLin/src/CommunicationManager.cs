@@ -37,6 +37,8 @@ namespace calraLin
             public byte[] dataBuffer = new byte[1000];
             // Received data string.
             public string xmlData = "";
+            // Keeps the bytes of a character split between two reads.
+            public System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
         }
         public delegate void MsgReceivedEventManager(Object sender, MsgReceivedEventArgs args);
         public event MsgReceivedEventManager MsgReceivedEvent;
@@ -174,8 +176,11 @@ namespace calraLin
             }
             catch (Exception eException)
             {
+                // Any other failure also closes the half-made socket and reports no connection.
                 LogError(eException.ToString());
+                m_Server.Close();
                 m_Server = null;
+                return false;
             }
             return true;
 
@@ -212,8 +217,8 @@ namespace calraLin
         }
 
         /// <summary>
-        /// Each call posts a fresh packet with an empty text buffer, so any partial message held in
-        /// the old packet is dropped.
+        /// Each call posts a fresh packet with an empty text buffer and a fresh decoder, so any
+        /// partial message held in the old packet is dropped.
         /// </summary>
         public void WaitForData(System.Net.Sockets.Socket handler)
         {
@@ -294,10 +299,9 @@ namespace calraLin
                     return;
                 }
                 char[] chars = new char[iRx];
-                // A new decoder is made for each chunk, so a UTF-8 character split across two
-                // reads is decoded wrongly. The string is only parsed once a chunk ends with NUL.
-                System.Text.Decoder d = System.Text.Encoding.UTF8.GetDecoder();
-                int charLen = d.GetChars(theSockId.dataBuffer, 0, iRx, chars, 0);
+                // The packet's decoder carries a UTF-8 character split across two reads. The
+                // string is only parsed once a chunk ends with NUL.
+                int charLen = theSockId.decoder.GetChars(theSockId.dataBuffer, 0, iRx, chars, 0);
 
                 //Translate bytes to a String
                 theSockId.xmlData += new string(chars, 0, charLen);

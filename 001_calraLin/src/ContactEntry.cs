@@ -65,12 +65,12 @@ namespace calraLin
         }
 
         /// <summary>
-        /// Uses the base hash, which does not agree with Equals. Equal entries can hash
-        /// differently, so hash-based lookups will not find them as equal.
+        /// Taken from the phone number and EntryID that Equals compares, so equal entries hash
+        /// alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (msPhoneNumber + "|" + msEntryID).GetHashCode();
         }
 
         public String DebugString(bool bRank)

@@ -250,8 +250,9 @@ namespace calraLin
                 // measured against this rebuild only.
                 m_nContactsAdded = 0;
                 m_nContactsDeleted = 0;
-                // A new handler is attached on every rebuild and none is ever detached, so each
-                // later ThreadCompleted fires Instance_ThreadCompleteEvent once per earlier call.
+                // Detached first, so the handler is attached once however many rebuilds run.
+                OutlookInterface.Instance.ThreadCompleted
+                    -= new OutlookInterface.ThreadCompletedEvent(Instance_ThreadCompleteEvent);
                 OutlookInterface.Instance.ThreadCompleted
                     += new OutlookInterface.ThreadCompletedEvent(Instance_ThreadCompleteEvent);
                 OutlookInterface.Instance.StartContactIndexingProcess();
@@ -513,12 +514,12 @@ namespace calraLin
                      // MatchedContactItemComparer keep the higher rank instead of appearing twice.
                      if (!matchedContacts.Contains(matchedContact))
                      {
-                         // BinarySearch assumes the list is sorted by MatchedContactItemComparer,
-                         // but items are appended at the end rather than inserted at ~nResult.
+                         // Inserting at ~nResult keeps the list sorted by MatchedContactItemComparer,
+                         // as BinarySearch needs.
                          int nResult = matchedContacts.BinarySearch(matchedContact, new MatchedContactItemComparer());
                          if (nResult < 0)
                          {
-                             matchedContacts.Add(matchedContact);
+                             matchedContacts.Insert(~nResult, matchedContact);
                          }
                          else
                          {

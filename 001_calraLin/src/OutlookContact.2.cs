@@ -109,13 +109,10 @@ namespace calraLin
             set { this.m_contactItem.Email3Address = value; }
         }
 
-        /// <summary>
-        /// HomeEmail1 and HomeEmail2 both use Email2Address.
-        /// </summary>
         public string HomeEmail1
         {
-            get { return this.m_contactItem.Email2Address; }
-            set { this.m_contactItem.Email2Address = value; }
+            get { return this.m_contactItem.Email1Address; }
+            set { this.m_contactItem.Email1Address = value; }
         }
 
         public string HomeEmail2

@@ -163,13 +163,16 @@ namespace calraLin
 
         public void StartContactIndexingProcess()
         {
+            // A run still going, for example when the timer fires during a long index run, is
+            // left to finish; RunWorkerAsync would throw on a busy worker.
+            if (m_indexerThread.IsBusy)
+            {
+                return;
+            }
             if (ContactIndexingStarted != null)
             {
                 ContactIndexingStarted();
             }
-            // RunWorkerAsync throws InvalidOperationException if the worker is still busy, for
-            // example when the timer fires during a long index run. ContactIndexingStarted has
-            // already been raised by the time that happens.
             m_indexerThread.RunWorkerAsync();
         }
 
@@ -316,7 +319,8 @@ namespace calraLin
                 // throws here and is only logged.
                 m_indexTimer.Interval = timeout;
                 m_indexTimer.Start();
-                // An Elapsed handler is attached on every call to this method.
+                // Detached first, so the Elapsed handler is attached once however often this runs.
+                m_indexTimer.Elapsed -= new ElapsedEventHandler(m_indexTimer_Elapsed);
                 m_indexTimer.Elapsed += new ElapsedEventHandler(m_indexTimer_Elapsed);
             }
             catch (Exception exc)

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using calraLin.Utils;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Outlook;
@@ -109,6 +111,35 @@ namespace calraLin.Tests
         }
 
         [Fact]
+        public void EachRebuildTellsItsCompletionOnce()
+        {
+            int done = 0;
+            ContactManager.IndexingCompleteEventManager onDone = () => done++;
+            m_contacts.IndexCompleteEvent += onDone;
+            try
+            {
+                for (int run = 0; run < 2; run++)
+                {
+                    done = 0;
+                    Assert.True(m_contacts.IndexContacts());
+                    Assert.True(AddInFixture.WaitFor(() => done > 0));
+                    Thread.Sleep(200);
+                    Assert.Equal(1, done);
+                }
+            }
+            finally
+            {
+                m_contacts.IndexCompleteEvent -= onDone;
+            }
+        }
+
+        [Fact]
+        public void EntriesWithTheSameNumberAndContactAreOneKey()
+        {
+            Assert.Single(new HashSet<ContactEntry> { new ContactEntry("+1 555 0100", "E1", "S1"), new ContactEntry("15550100", "E1", "S2") });
+        }
+
+        [Fact]
         public void FindContactGivesTheBestRankFirstOncePerContact()
         {
             MAPIFolder folder = NewFolder();
@@ -156,6 +187,31 @@ namespace calraLin.Tests
             Assert.NotNull(((ContactItem)m_addIn.Contacts.Items[1]).GetInspector.CommandBars.FindControl(Type.Missing, Type.Missing, "GaldeviaCall", Type.Missing));
             explorer.CurrentFolder = m_addIn.Contacts;
             explorer.Activate();
+        }
+
+        /// <summary>
+        /// Every explorer's About button gets the click. Under Mono the about window cannot load
+        /// WPF, so each explorer that acts on the click logs one error.
+        /// </summary>
+        [Fact]
+        public void MenuButtonsActOnlyInTheActiveExplorer()
+        {
+            ExplorerClass other = (ExplorerClass)m_addIn.App.Explorers.Add(m_addIn.Contacts, OlFolderDisplayMode.olFolderDisplayNormal);
+            other.Display();
+            m_addIn.Explorer.Activate();
+            string dir = Path.Combine(Path.GetTempPath(), "oilog" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            DebugLog.Start(dir, Path.Combine(dir, "Backup"));
+            try
+            {
+                m_addIn.Explorer.CommandBars.FindControl(Type.Missing, Type.Missing, "GaldeviaAbout", Type.Missing).Execute();
+            }
+            finally
+            {
+                DebugLog.Stop();
+                other.Close();
+            }
+            Assert.Single(File.ReadAllLines(Path.Combine(dir, "OutlookIntegratorLog.txt")), l => l.Contains("[ERROR] AVExplorerWrapper:"));
         }
     }
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using calraLin.API;
 using calraLin.Utils;
 using Microsoft.Office.Interop.Outlook;
@@ -204,6 +207,40 @@ namespace calraLin.Tests
         public void ConvertsNumbersThroughTheDialingRules()
         {
             Assert.Equal("95551234567", CallStateManager.GetInstance().ConvertNumber("555-123-4567"));
+            ApplyDialingRulesResponse response = new ApplyDialingRulesResponse();
+            response.Deserialize("<ApplyDialingRulesResponse><number>9</number><number type=\"e164\">+1</number></ApplyDialingRulesResponse>");
+            Assert.Equal("9", response.number);
+        }
+
+        /// <summary>
+        /// 3 + 2 * 498 = 999, so the first read of 1000 bytes ends inside a two-byte character.
+        /// </summary>
+        [Fact]
+        public void TheLinkReportsAFailedConnectAndKeepsACharacterSplitBetweenReads()
+        {
+            Assert.False(new CommunicationManager().Connect(null));
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            CommunicationManager link = new CommunicationManager();
+            string received = null;
+            link.MsgReceivedEvent += (s, a) => received = a.msg;
+            try
+            {
+                Assert.True(link.Connect((IPEndPoint)listener.LocalEndpoint));
+                using (TcpClient engine = listener.AcceptTcpClient())
+                {
+                    string message = "<a>" + new string('\u00e9', 600) + "</a>";
+                    byte[] bytes = Encoding.UTF8.GetBytes(message + "\0");
+                    engine.GetStream().Write(bytes, 0, bytes.Length);
+                    Assert.True(AddInFixture.WaitFor(() => received != null));
+                    Assert.Equal(message, received);
+                }
+            }
+            finally
+            {
+                link.Close();
+                listener.Stop();
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using calraLin.API;
 using SparkManager;
@@ -68,6 +69,18 @@ namespace calraLin.Tests
             Assert.Contains("phoneNumber=%2b1+555", Sent("MobileTelephonySetSettingsRequest", () => APIInterface.SendMobileSettings("+1 555", "Maker", "M1", "sms", "1")));
             Assert.Contains("forceLogoff=true, reboot=false", Sent("ShutdownRequest", () => APIInterface.RequestShutdown(true)));
             Assert.Contains("mute=true", Sent("MuteRingerRequest", () => APIInterface.RequestMuteSparkRinging()));
+        }
+
+        [Fact]
+        public void MessagesWithTheSameIdsAreOneKeyAndOthersAreNot()
+        {
+            MakeCallRequest call = new MakeCallRequest { number = "5550100" };
+            MakeCallRequest again = new MakeCallRequest { number = "5550101", requestId = call.requestId };
+            MakeCallRequest next = new MakeCallRequest { number = "5550100" };
+            Assert.False(object.Equals(call, next));
+            Assert.Equal(2, new HashSet<object> { call, again, next }.Count);
+            ApplyDialingRulesResponse rules = new ApplyDialingRulesResponse { requestId = 1, number = "9" };
+            Assert.Single(new HashSet<object> { rules, new ApplyDialingRulesResponse { requestId = 1, number = "95550100" } });
         }
     }
 }

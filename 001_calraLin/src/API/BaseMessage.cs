@@ -16,7 +16,7 @@ namespace calraLin.API
 
         }
 
-        public virtual bool Equals(object obj)
+        public override bool Equals(object obj)
         {
             if (!(obj is BaseMessage))
                 return false;

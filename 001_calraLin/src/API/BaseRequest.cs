@@ -61,15 +61,11 @@ namespace calraLin.API
         }
 
         /// <summary>
-        /// Serializes the whole message on every call, so the hash changes with any serialized
-        /// field; do not change a message while it sits in a hashed collection.
+        /// Taken from the two ids that Equals compares, so equal requests hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            StringWriter sw = new StringWriter();
-            XmlTextWriter xw = new XmlTextWriter(sw);
-            this.Serialize(xw);
-            return sw.ToString().GetHashCode();
+            return clientId ^ requestId;
         }
 
         public override void Deserialize(string sXML)

@@ -61,14 +61,11 @@ namespace calraLin.API
         }
 
         /// <summary>
-        /// Hash is taken over the full serialized XML, so it is recomputed on every call.
+        /// Taken from the numbers that Equals compares, so equal responses hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            StringWriter sw = new StringWriter();
-            XmlTextWriter xw = new XmlTextWriter(sw);
-            this.Serialize(xw);
-            return sw.ToString().GetHashCode();
+            return clientId ^ requestId ^ statusCode;
         }
 
 		public override void Deserialize(string sXML)

@@ -92,11 +92,12 @@ namespace calraLin.API
         {
             bFound = false;
             int nStartPos, nEndPos;
-            // Trying "<name " then "<name>" matches tags with or without attributes, but not
-            // longer names, e.g. "id" does not match "<idList>".
+            // The first of "<name " and "<name>" matches a tag with or without attributes, but
+            // not longer names, e.g. "id" does not match "<idList>".
             string sTarget = "<" + sName + " ";
             nStartPos = sInput.IndexOf(sTarget);
-            if (nStartPos == -1)
+            int nPlainPos = sInput.IndexOf("<" + sName + ">");
+            if (nStartPos == -1 || (nPlainPos != -1 && nPlainPos < nStartPos))
             {
                 sTarget = "<" + sName + ">";
                 nStartPos = sInput.IndexOf(sTarget);
@@ -149,7 +150,8 @@ namespace calraLin.API
             int nStartPos, nEndPos;
             string sTarget = "<" + sName + " ";
             nStartPos = sInput.IndexOf(sTarget, nMsgStartPos);
-            if (nStartPos == -1)
+            int nPlainPos = sInput.IndexOf("<" + sName + ">", nMsgStartPos);
+            if (nStartPos == -1 || (nPlainPos != -1 && nPlainPos < nStartPos))
             {
                 sTarget = "<" + sName + ">";
                 nStartPos = sInput.IndexOf(sTarget, nMsgStartPos);
@@ -402,10 +404,11 @@ namespace calraLin.API
         protected string UnescapeString(string sInput)
         {
             string s = sInput;
-            s = s.Replace("&amp;", "&");
             s = s.Replace("&lt;", "<");
             s = s.Replace("&gt;", ">");
             s = s.Replace("&quot;", "\"");
+            // Last, so that "&amp;lt;" gives "&lt;" and is not read once more as "<".
+            s = s.Replace("&amp;", "&");
             return s;
         }
 

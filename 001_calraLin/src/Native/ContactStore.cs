@@ -92,12 +92,13 @@ namespace calraLin.Native
                 bool rc = false;
                 try
                 {
-                    // StreamWriter truncates the file. An exception during Serialize leaves the
-                    // writer open and the file partly written.
-                    TextWriter w = new StreamWriter(m_sFileName);
-                    XmlSerializer xs = new XmlSerializer(typeof(ContactDictionary));
-                    xs.Serialize(w, m_contactIndex);
-                    w.Close();
+                    // StreamWriter truncates the file. An exception during Serialize still closes
+                    // the writer, leaving the file partly written.
+                    using (TextWriter w = new StreamWriter(m_sFileName))
+                    {
+                        XmlSerializer xs = new XmlSerializer(typeof(ContactDictionary));
+                        xs.Serialize(w, m_contactIndex);
+                    }
                     //If all file operations are succesful, then set rc to true
                     rc = true;
                 }

@@ -91,7 +91,9 @@ namespace calraLin.UI
                 else
                 {
                     
-                    // Add all matches to list
+                    // Add all matches to list. Only entries with a name get a row, so the list keeps
+                    // just those, lining up with the rows.
+                    m_matchContacts = m_matchContacts.FindAll(mc => mc != null && mc.FullName != null);
                     foreach (MatchedContact mc in m_matchContacts)
                     {
                         if (mc != null && mc.FullName != null)

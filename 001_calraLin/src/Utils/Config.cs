@@ -481,6 +481,7 @@ namespace calraLin.Utils
                 rk = Registry.LocalMachine.OpenSubKey(IO_REG_KEY);
 
                 String manifestFilePath = rk.GetValue("Manifest") as string;
+                rk.Close();
 
                 int lastSlash = manifestFilePath.LastIndexOf(@"\");
                 return manifestFilePath.Substring(0, lastSlash);

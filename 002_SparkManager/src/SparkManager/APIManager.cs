@@ -59,8 +59,7 @@ namespace SparkManager
                 {
                     ip = Array.Find(Dns.GetHostAddresses(address), a => a.AddressFamily == AddressFamily.InterNetwork);
                 }
-                // The base Connect also reports true after some failures, so the socket decides.
-                if (ip == null || !base.Connect(new IPEndPoint(ip, port)) || !IsConnected())
+                if (ip == null || !base.Connect(new IPEndPoint(ip, port)))
                 {
                     return false;
                 }
