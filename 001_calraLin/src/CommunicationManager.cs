@@ -186,8 +186,8 @@ namespace calraLin
 
         }
         /// <summary>
-        /// Calling this with no socket does nothing. The field is cleared on success or when the
-        /// socket is already disposed; after a SocketException it keeps the old reference.
+        /// Calling this with no socket does nothing. The field is cleared on success, after a
+        /// failed shutdown, or when the socket is already disposed.
         /// </summary>
         public void Close()
         {
@@ -204,6 +204,8 @@ namespace calraLin
             catch (SocketException)
             {
                 LogError("CommunicationManager.Close: Unable to access socket");
+                m_Server.Close();
+                m_Server = null;
             }
             catch (System.ObjectDisposedException)
             {

@@ -386,13 +386,12 @@ namespace calraLin
         {
             if (DebugLog.DebugLoggingEnabled)
             {
-                // The lock stops FindContact from running during the recount. m_nContactsAdded is
-                // reset here, which also changes the deletion threshold.
+                // The lock stops FindContact from running during the recount. m_nContactsAdded
+                // is not recounted here, so it keeps the deletion threshold.
                 lock (mPadlock)
                 {
                     m_dataStoreContactEntries = 0;
                     m_outlookContactEntries = 0;
-                    m_nContactsAdded = 0;
                     m_nOutlookContacts = 0;
 
                     CountContactEntriesRecursive(m_defaultFolder);

@@ -96,6 +96,10 @@ namespace calraLin
                 {
                     LogDebug("BackgroundWorkerThread cancelled");
                 }
+                else if (e.Result is bool && !(bool)e.Result)
+                {
+                    LogError("BackgroundWorkerThread failed to create the index");
+                }
                 else
                 {
                     LogDebug("BackgroundWorkerThread completed sucessfully");
@@ -146,8 +150,8 @@ namespace calraLin
                 }
                 else
                 {
-                    // The bool from CreateIndex becomes e.Result. RunWorkerCompleted only logs the
-                    // Error and Cancelled states and does not read the result.
+                    // The bool from CreateIndex becomes e.Result, which RunWorkerCompleted logs as a
+                    // failure when false.
                     e.Result = CreateIndex();
                 }
 
@@ -347,6 +351,12 @@ namespace calraLin
 
         public void Terminate()
         {
+            // The handlers are detached so that Initialize attaches each of them once again.
+            CallStateManager.GetInstance().CallOutgoing -= new CallStateManager.CallOutgoingEvent(OutlookInterface_CallOutgoing);
+            CallStateManager.GetInstance().CallHistoryEntryReceived -= new CallStateManager.CallHistoryEntryEvent(OutlookInterface_CallHistoryEntryReceived);
+            m_indexerThread.DoWork -= new DoWorkEventHandler(m_indexerThread_DoWork);
+            m_indexerThread.ProgressChanged -= new ProgressChangedEventHandler(m_indexerThread_ProgressChanged);
+            m_indexerThread.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(m_indexerThread_RunWorkerCompleted);
             // Dropping these references means CreateJournalEntry will log an error and return
             // until Initialize is called again.
             m_journalItem = null;
