@@ -694,8 +694,7 @@ namespace SparkManager
         static public void RequestDeleteCallLogEntry(int id)
         {
             // Wraps one id into an array so single and bulk deletes share one request shape.
-            int[] idList = new int[] {id};
-            RequestDeleteCallLogEntries(idList);
+            RequestDeleteCallLogEntries(new int[] {id});
         }
 
         static public void RequestDeleteCallLogEntries(int[] idList)
@@ -741,8 +740,7 @@ namespace SparkManager
         static public void RequestDeleteMessage(string id)
         {
             // A single id goes through the bulk delete path as a one-item array.
-            string[] idList = new string[] { id };
-            RequestDeleteMessages(idList);
+            RequestDeleteMessages(new string[] { id });
         }
 
         static public void RequestDeleteMessages(string[] idList)
@@ -1196,22 +1194,22 @@ namespace SparkManager
             // Each selected type adds its XPath part ending in '|'. AUDIO and VIDEO together give
             // the audio parts, a '|', then "videoMediaMetrics|". Other types add nothing, and an
             // empty array sends an empty query.
-            StringBuilder request = new StringBuilder();
+            StringBuilder query = new StringBuilder();
             
             foreach (MediaType.TYPE type in eMediaTypes)
             {
                 if (type == MediaType.TYPE.AUDIO)
                 {
-                    request.Append("audioMediaMetrics/txMetrics | audioMediaMetrics/sessionMetrics | audioMediaMetrics/rxMetrics|");
+                    query.Append("audioMediaMetrics/txMetrics | audioMediaMetrics/sessionMetrics | audioMediaMetrics/rxMetrics|");
                 }
                 else if (type == MediaType.TYPE.VIDEO)
                 {
-                    request.Append("videoMediaMetrics|");
+                    query.Append("videoMediaMetrics|");
                 }
             }
                         
             // The trailing '|' is kept in the query string.
-            req.XPathQuery = request.ToString();
+            req.XPathQuery = query.ToString();
             SendMessage(req);
         }
 
@@ -1521,37 +1519,37 @@ namespace SparkManager
             SendMessage(req);
         }
 
-        static public void RequestRenameParticipant(int conferenceId, string participandId, string name)
+        static public void RequestRenameParticipant(int conferenceId, string participantId, string name)
         {
             APILogger.LoggerInstance.LogDebug("Requesting to rename conference participant");
 
             RenameParticipantRequest req = new RenameParticipantRequest();
             req.conferenceId = conferenceId;
-            req.participantId = participandId;
+            req.participantId = participantId;
             req.name = HttpUtility.UrlEncode(name);
             SendMessage(req);
         }
 
-        static public void RequestMuteParticipant(int conferenceId, string participandId, bool mute)
+        static public void RequestMuteParticipant(int conferenceId, string participantId, bool mute)
         {
             APILogger.LoggerInstance.LogDebug("Requesting to {0} conference participant",
                                               (mute == true) ? "mute" : "unmute");
 
             MuteParticipantRequest req = new MuteParticipantRequest();
             req.conferenceId = conferenceId;
-            req.participantId = participandId;
+            req.participantId = participantId;
             req.muteState = mute;
             SendMessage(req);
         }
 
-        static public void RequestHoldParticipant(int conferenceId, string participandId, bool hold)
+        static public void RequestHoldParticipant(int conferenceId, string participantId, bool hold)
         {
             APILogger.LoggerInstance.LogDebug("Requesting to {0} conference participant",
                                               (hold == true) ? "hold" : "unhold");
 
             HoldParticipantRequest req = new HoldParticipantRequest();
             req.conferenceId = conferenceId;
-            req.participantId = participandId;
+            req.participantId = participantId;
             req.holdState = hold;
             SendMessage(req);
         }

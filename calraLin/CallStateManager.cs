@@ -180,9 +180,7 @@ namespace calraLin
 
         public bool Initialize()
         {
-            bool bRtn = true;
-       
-            return bRtn;
+            return true;
         }
 
         public void Terminate()
@@ -222,7 +220,7 @@ namespace calraLin
             }
         }
 
-        #region Priveta Functions
+        #region Private Functions
 
         /// <summary>
         /// Runs from the private constructor, before any observer can register, so at that point
@@ -290,8 +288,7 @@ namespace calraLin
         {
              if (m_callManager != null)
             {
-                String sRtn = m_callManager.ConvertNumber(number);
-                return sRtn;
+                return m_callManager.ConvertNumber(number);
             }
              else 
             {
@@ -388,13 +385,13 @@ namespace calraLin
                     // The first match wins when several contacts share a number; null or an empty
                     // list leaves matchedContact null, and the event is still raised with no
                     // contact.
-                    List<MatchedContact> mc0 = ContactManager.Instance.FindContact(entryContactNum);
-                    if (mc0 != null && mc0.Count > 0)
+                    List<MatchedContact> matches = ContactManager.Instance.FindContact(entryContactNum);
+                    if (matches != null && matches.Count > 0)
                     {
-                        OutlookContact orgc0 = mc0[0];
-                        if (orgc0 != null)
+                        OutlookContact firstMatch = matches[0];
+                        if (firstMatch != null)
                         {
-                            matchedContact = orgc0;
+                            matchedContact = firstMatch;
                         }
                     }
                 }

@@ -94,9 +94,9 @@ namespace calraLin
             [FieldOffset(0)]
             public int On_Off;
             [FieldOffset(4)]
-            public int KeepaLiveTime;
+            public int KeepAliveTime;
             [FieldOffset(8)]
-            public int KeepaLiveInterval;
+            public int KeepAliveInterval;
         }
 
         /// <summary>
@@ -104,13 +104,13 @@ namespace calraLin
         /// the platform expects. The value returned is IOControl's result; -1 is only its initial
         /// value.
         /// </summary>
-        public unsafe int SetKeepAliveValues(System.Net.Sockets.Socket Socket, bool On_Off, int KeepaLiveTime, int KeepaLiveInterval)
+        public unsafe int SetKeepAliveValues(System.Net.Sockets.Socket Socket, bool On_Off, int KeepAliveTime, int KeepAliveInterval)
         {
             int Result = -1;
             TcpKeepAlive KeepAliveSettings = new TcpKeepAlive();
             KeepAliveSettings.On_Off = Convert.ToInt32(On_Off);
-            KeepAliveSettings.KeepaLiveTime = KeepaLiveTime;
-            KeepAliveSettings.KeepaLiveInterval = KeepaLiveInterval;
+            KeepAliveSettings.KeepAliveTime = KeepAliveTime;
+            KeepAliveSettings.KeepAliveInterval = KeepAliveInterval;
             byte[] KeepAliveBytes = new byte[12];
             // Fixed buffers cannot be passed as a managed array, so the bytes are copied one by
             // one.
@@ -261,10 +261,10 @@ namespace calraLin
             {
                 if (message[message.Length - 1] != '\0')
                 {
-                    byte[] message2 = new byte[message.Length + 1];
-                    System.Array.Copy(message, message2, message.Length);
-                    message2[message.Length] = (byte)'\0';
-                    m_Server.Send(message2);
+                    byte[] terminated = new byte[message.Length + 1];
+                    System.Array.Copy(message, terminated, message.Length);
+                    terminated[message.Length] = (byte)'\0';
+                    m_Server.Send(terminated);
                 }
                 else
                 {
@@ -285,15 +285,15 @@ namespace calraLin
         {
             try
             {
-                CSocketPacket theSockId = (CSocketPacket)asyn.AsyncState;
-                if (theSockId == null)
+                CSocketPacket theSocPkt = (CSocketPacket)asyn.AsyncState;
+                if (theSocPkt == null)
                 {
                     return;
                 }
-                m_Server = theSockId.thisSocket;
+                m_Server = theSocPkt.thisSocket;
                 int iRx = 0;
                 // Zero bytes read means the peer closed the connection in an orderly way.
-                iRx = theSockId.thisSocket.EndReceive(asyn);
+                iRx = theSocPkt.thisSocket.EndReceive(asyn);
                 if (iRx <= 0)
                 {
                     OnConnectionClosedEvent();
@@ -303,33 +303,32 @@ namespace calraLin
                 char[] chars = new char[iRx];
                 // The packet's decoder carries a UTF-8 character split across two reads. The
                 // string is only parsed once a chunk ends with NUL.
-                int charLen = theSockId.decoder.GetChars(theSockId.dataBuffer, 0, iRx, chars, 0);
+                int charLen = theSocPkt.decoder.GetChars(theSocPkt.dataBuffer, 0, iRx, chars, 0);
 
                 //Translate bytes to a String
-                theSockId.xmlData += new string(chars, 0, charLen);
+                theSocPkt.xmlData += new string(chars, 0, charLen);
 
                 // Only a buffer ending in NUL is split. Splitting "a\0b\0" gives "a", "b" and a
                 // trailing "", and empty pieces are skipped. A buffer that ends mid-message waits
                 // for more data.
-                if (theSockId.xmlData[theSockId.xmlData.Length - 1] == '\0')
+                if (theSocPkt.xmlData[theSocPkt.xmlData.Length - 1] == '\0')
                 {
-                    string[] sTestMessages = theSockId.xmlData.Split('\0');
-                    for (int i = 0; i < sTestMessages.Length; i++)
+                    string[] sMessages = theSocPkt.xmlData.Split('\0');
+                    for (int i = 0; i < sMessages.Length; i++)
                     {
-                        if (sTestMessages[i] == "")
+                        if (sMessages[i] == "")
                             continue;
-                        System.Diagnostics.Trace.WriteLine(sTestMessages[i]);
-                        CommunicationManager.MsgReceivedEventArgs msgArgs = new CommunicationManager.MsgReceivedEventArgs(sTestMessages[i]);
-                        OnMsgReceivedEvent(msgArgs);
+                        System.Diagnostics.Trace.WriteLine(sMessages[i]);
+                        OnMsgReceivedEvent(new MsgReceivedEventArgs(sMessages[i]));
                     }
-                    theSockId.xmlData = "";
-                    WaitForData(theSockId.thisSocket);
+                    theSocPkt.xmlData = "";
+                    WaitForData(theSocPkt.thisSocket);
                 }
                 else
                 {
                     // The same packet is reused so that the partial text keeps building up.
-                    m_Server.BeginReceive(theSockId.dataBuffer, 0, theSockId.dataBuffer.Length, SocketFlags.None,
-                                         new System.AsyncCallback(this.OnDataReceived), theSockId);
+                    m_Server.BeginReceive(theSocPkt.dataBuffer, 0, theSocPkt.dataBuffer.Length, SocketFlags.None,
+                                         new System.AsyncCallback(this.OnDataReceived), theSocPkt);
                 }
             }
             catch (ObjectDisposedException)
@@ -361,10 +360,10 @@ namespace calraLin
                 }
                 if (message[message.Length - 1] != '\0')
                 {
-                    byte[] message2 = new byte[message.Length + 1];
-                    System.Array.Copy(message, message2, message.Length);
-                    message2[message.Length] = (byte)'\0';
-                    m_Server.Send(message2);
+                    byte[] terminated = new byte[message.Length + 1];
+                    System.Array.Copy(message, terminated, message.Length);
+                    terminated[message.Length] = (byte)'\0';
+                    m_Server.Send(terminated);
                 }
                 else
                 {

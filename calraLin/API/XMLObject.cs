@@ -422,16 +422,15 @@ namespace calraLin.API
             XMLObject obj = (XMLObject)MemberwiseClone();
             
             Type type = obj.GetType();
-            FieldInfo[] info = type.GetFields();
+            FieldInfo[] fields = type.GetFields();
 
-            foreach (FieldInfo i in info)
+            foreach (FieldInfo field in fields)
             {
-                object fi = i.GetValue(this);
-                if (fi is XMLObject)
+                object value = field.GetValue(this);
+                if (value is XMLObject)
                 { 
-                    XMLObject xo = (XMLObject) fi;
-                    XMLObject cloned = xo.DeepClone();
-                    i.SetValue(obj, cloned);
+                    XMLObject xo = (XMLObject) value;
+                    field.SetValue(obj, xo.DeepClone());
                 }
             }
             return obj;
