@@ -49,10 +49,10 @@ namespace calraLin
         /// The menu and buttons are loaded here and loaded again on the first selection change,
         /// because mIsNewExplorer starts out true.
         /// </summary>
-        public AVExplorerWrapper(Outlook.Explorer initExplorer, bool actExpo)
+        public AVExplorerWrapper(Outlook.Explorer initExplorer, bool isActiveExplorer)
         {
             mIsNewExplorer = true;
-            mIsActiveExplorer = actExpo;
+            mIsActiveExplorer = isActiveExplorer;
             mGaldeviaExplorer = initExplorer;
             LoadGaldeviaMenu();
             LoadButton();
@@ -62,16 +62,16 @@ namespace calraLin
         void AVExplorerWrapper_Connection_Closed()
         {
             mAVOptionsBtn.Enabled = false;
-            ContrloGaldeviaButton(false);
+            ControlGaldeviaButton(false);
         }
 
         /// <summary>
         /// Enable and disable the Galdevia Icon.
         /// </summary>
         /// <param name="enable">New enabled state for the Galdevia Icon.</param>
-        private void ContrloGaldeviaButton(bool enable)
+        private void ControlGaldeviaButton(bool enable)
         {
-            LogDebug("In this.ContrloGaldeviaButton : " + enable);
+            LogDebug("In this.ControlGaldeviaButton : " + enable);
             if (mGaldeviaCallIconBtn != null && mAVCallBtn != null)
             {
                 mGaldeviaCallIconBtn.Enabled = enable;
@@ -90,22 +90,22 @@ namespace calraLin
             {
                 if (mGaldeviaExplorer.Selection.Count == 0)
                 {
-                    ContrloGaldeviaButton(false);
+                    ControlGaldeviaButton(false);
                     return;
                 }
                 // Outlook collections start at 1.
                 object obj = mGaldeviaExplorer.Selection[1];
                 if (obj is Outlook.ContactItem)
                 {
-                    ContrloGaldeviaButton(true);
+                    ControlGaldeviaButton(true);
                 }
                 else if (IsValidJournalEntry(obj))
                 {
-                    ContrloGaldeviaButton(true);
+                    ControlGaldeviaButton(true);
                 }
                 else
                 {
-                    ContrloGaldeviaButton(false);
+                    ControlGaldeviaButton(false);
                 }
                 // The forced collection releases the COM wrapper for the selected item straight
                 // away so Outlook does not keep it open.
@@ -115,7 +115,7 @@ namespace calraLin
             }
             else
             {
-                ContrloGaldeviaButton(false);
+                ControlGaldeviaButton(false);
             }
 
         }

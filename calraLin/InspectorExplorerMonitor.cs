@@ -27,7 +27,7 @@ namespace calraLin
         }
 
         public delegate void Shutdown(object sender, EventArgs e);
-        public event Shutdown Release_Com_Referance;
+        public event Shutdown Release_Com_Reference;
 
         private Application mOutlookObject = null;
         private Inspectors mOutlookInspectors = null;
@@ -39,7 +39,7 @@ namespace calraLin
         /// while the Value is the Outlook item itself
         /// </summary>
 
-        private Hashtable mActiveAVInspecotrs = new Hashtable();
+        private Hashtable mActiveAVInspectors = new Hashtable();
 
         /// <summary>
         /// Follows Outlook's new explorers and inspectors, and wraps the explorer already open.
@@ -57,32 +57,32 @@ namespace calraLin
         /// <summary>
         /// Code to manage explorer here
         /// </summary> 
-        private void AddExplorer(Explorer Explorer, bool actExpo)
+        private void AddExplorer(Explorer Explorer, bool isActiveExplorer)
         {
             if (null == Explorer) return;
 
             // Create the Wrapper object and save it
-            AVExplorerWrapper mActiveAVGaldeviaExplorer = new AVExplorerWrapper(Explorer, actExpo);
+            AVExplorerWrapper explorerWrapper = new AVExplorerWrapper(Explorer, isActiveExplorer);
 
-            mActiveAVGaldeviaExplorer.Explorer_Closed += new AVItemCloseEventHandler(AVexplorer_Explorer_Closed);
-            mActiveAVInspecotrs.Add(Explorer.GetHashCode(), Explorer);
+            explorerWrapper.Explorer_Closed += new AVItemCloseEventHandler(AVexplorer_Explorer_Closed);
+            mActiveAVInspectors.Add(Explorer.GetHashCode(), Explorer);
 
             LogMessage("New Explorer is Created\n");
         }
 
         
         /// <summary>
-        /// Inespector_Calls, This funtion catch the Close call event and remove it from the Active Inspector List
+        /// Inspector_Closed, This funtion catch the Close call event and remove it from the Active Inspector List
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Inespector_Closed(object sender, XEventArgs e)
+        private void Inspector_Closed(object sender, XEventArgs e)
         {
             object oObj;
-            if (mActiveAVInspecotrs.Contains(e.HashCode))
+            if (mActiveAVInspectors.Contains(e.HashCode))
             {
-                oObj = mActiveAVInspecotrs[e.HashCode];
-                mActiveAVInspecotrs.Remove(e.HashCode);
+                oObj = mActiveAVInspectors[e.HashCode];
+                mActiveAVInspectors.Remove(e.HashCode);
                 // Release Object
                 Marshal.FinalReleaseComObject(oObj);
                 oObj = null;
@@ -97,13 +97,13 @@ namespace calraLin
         {
             try
             {
-                if (mActiveAVInspecotrs.Contains(e.HashCode))
+                if (mActiveAVInspectors.Contains(e.HashCode))
                 {
-                    mActiveAVInspecotrs.Remove(e.HashCode);
+                    mActiveAVInspectors.Remove(e.HashCode);
                 }
-                if ((mActiveAVInspecotrs.Count == 0) && (Release_Com_Referance != null))
+                if ((mActiveAVInspectors.Count == 0) && (Release_Com_Reference != null))
                 {
-                    Release_Com_Referance(this, new EventArgs());
+                    Release_Com_Reference(this, new EventArgs());
                 }
             }
             catch (System.Exception eException)
@@ -138,13 +138,13 @@ namespace calraLin
 
                 if (oObject is ContactItem)
                 {
-                    ContactItem oIContect = oObject as Microsoft.Office.Interop.Outlook.ContactItem;
+                    ContactItem oIContact = oObject as Microsoft.Office.Interop.Outlook.ContactItem;
                     LogMessage("New Contact Event \n");
 
                     // Create the Wrapper object and save it
-                    AVContactWrapper mActiveAVContact = new AVContactWrapper(oIContect);
-                    mActiveAVContact.Contact_Closed += new AVItemCloseEventHandler(Inespector_Closed);
-                    mActiveAVInspecotrs.Add(oIContect.GetHashCode(), oIContect);
+                    AVContactWrapper contactWrapper = new AVContactWrapper(oIContact);
+                    contactWrapper.Contact_Closed += new AVItemCloseEventHandler(Inspector_Closed);
+                    mActiveAVInspectors.Add(oIContact.GetHashCode(), oIContact);
 
                     LogMessage("New Contact Wrapper is Created\n");
                 }
@@ -155,9 +155,9 @@ namespace calraLin
                         LogMessage("New Journal Event \n");
 
                         // Create the Wrapper object and save it
-                        AVJournalWrapper mActiveAVJournal = new AVJournalWrapper(oIJournal);
-                        mActiveAVJournal.Journal_Closed += new AVItemCloseEventHandler(Inespector_Closed);
-                        mActiveAVInspecotrs.Add(oIJournal.GetHashCode(), oIJournal);
+                        AVJournalWrapper journalWrapper = new AVJournalWrapper(oIJournal);
+                        journalWrapper.Journal_Closed += new AVItemCloseEventHandler(Inspector_Closed);
+                        mActiveAVInspectors.Add(oIJournal.GetHashCode(), oIJournal);
 
                         LogMessage("New Journal Wrapper is Created\n");
                     }

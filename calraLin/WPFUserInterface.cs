@@ -28,13 +28,13 @@ namespace calraLin
         private void CheckFirstRun()
         {
             String strCurAppVer = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            String strStrAppVer = Config.ApplicationVersion;
+            String strStoredAppVer = Config.ApplicationVersion;
 
             Version curVer;
-            Version strVer;
-            Boolean isNewer = (Version.TryParse(strCurAppVer, out curVer) && Version.TryParse(strStrAppVer, out strVer))
-                ? curVer.CompareTo(strVer) > 0
-                : strCurAppVer.CompareTo(strStrAppVer) > 0;
+            Version storedVer;
+            Boolean isNewer = (Version.TryParse(strCurAppVer, out curVer) && Version.TryParse(strStoredAppVer, out storedVer))
+                ? curVer.CompareTo(storedVer) > 0
+                : strCurAppVer.CompareTo(strStoredAppVer) > 0;
 
             if( isNewer )
             {
@@ -106,9 +106,7 @@ namespace calraLin
         public override Boolean ShowConfirmMessageBox(String title, String desc)
         {
             // Returns the user's choice from the confirmation box.
-            Boolean ret = WindowMessageBox.Show(null, title, desc, WindowMessageBox.MessageType.CONFIRMATION);
-
-            return ret;
+            return WindowMessageBox.Show(null, title, desc, WindowMessageBox.MessageType.CONFIRMATION);
         }
 
         public override void ShowAlertMessageBox(String title, String desc)

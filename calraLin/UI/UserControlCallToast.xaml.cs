@@ -118,13 +118,13 @@ namespace calraLin.UI
 
         private void ListBoxContacts_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            int selectedContact = ListBoxContacts.SelectedIndex;
+            int selectedIndex = ListBoxContacts.SelectedIndex;
 
             // SelectedIndex is -1 when no row is selected.
-            if (selectedContact != -1)
+            if (selectedIndex != -1)
             {
                 // The list box row index is used directly as the position in m_matchContacts.
-                MatchedContact selected = m_matchContacts[selectedContact];
+                MatchedContact selected = m_matchContacts[selectedIndex];
                 if (selected != null)
                 {
                     // Popup appropriate contact

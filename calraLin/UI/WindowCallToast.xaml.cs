@@ -75,7 +75,7 @@ namespace calraLin.UI
         {
             CallStateManager cm = CallStateManager.GetInstance();
 
-            cm.CallIncoming += new CallStateManager.CallIncomingEvent(WindowCallToast_CallIncoming);
+            cm.CallIncoming += new CallStateManager.CallIncomingEvent(callStateManager_CallIncoming);
             cm.CallUpdated += new CallStateManager.CallUpdatedEvent(callStateManager_CallUpdated);
             cm.CallConnected += new CallStateManager.CallConnectedEvent(callStateManager_CallConnected);
             cm.CallDisconnected += new CallStateManager.CallDisconnectedEvent(callStateManager_CallDisconnected);
@@ -110,7 +110,7 @@ namespace calraLin.UI
             }
         }
 
-        private void WindowCallToast_CallIncoming(object sender, CallEventArgs args)
+        private void callStateManager_CallIncoming(object sender, CallEventArgs args)
         {
             if (Config.ShowCallToast)
             {
@@ -420,7 +420,7 @@ namespace calraLin.UI
 
             // New delegates with the same target and method match the ones added in Initialize, so
             // these removals take effect.
-            cm.CallIncoming -= new CallStateManager.CallIncomingEvent(WindowCallToast_CallIncoming);
+            cm.CallIncoming -= new CallStateManager.CallIncomingEvent(callStateManager_CallIncoming);
             cm.CallUpdated -= new CallStateManager.CallUpdatedEvent(callStateManager_CallUpdated);
             cm.CallConnected -= new CallStateManager.CallConnectedEvent(callStateManager_CallConnected);
             cm.CallDisconnected -= new CallStateManager.CallDisconnectedEvent(callStateManager_CallDisconnected);

@@ -36,12 +36,12 @@ namespace calraLin.UI
         /// <summary>
         /// 傳遞按下 OK 事件。
         /// </summary>
-        public delegate void ClickOkEventManager();
+        public delegate void ClickOkEventHandler();
 
         /// <summary>
         /// 於按下 OK 按鈕時觸發。
         /// </summary>
-        public event ClickOkEventManager ClickOkEvent;
+        public event ClickOkEventHandler ClickOkEvent;
 
         /// <summary>
         /// 執行 ClickOK 事件。

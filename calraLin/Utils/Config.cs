@@ -49,7 +49,7 @@ namespace calraLin.Utils
 
         static String PARAM_LAST_INDEX = "LastIndex";
         static DateTime m_lastIndex = DateTime.Now;
-        static Boolean m_bLastIndexIntialized = false;
+        static Boolean m_bLastIndexInitialized = false;
 
         static String PARAM_REINDEX_DURATION = "ReIndexDuration";
         static int m_reIndexDuration = 10;
@@ -103,15 +103,15 @@ namespace calraLin.Utils
             // own file. A missing parameter keeps the compiled default.
             String oneXCConfigFilePath = Utility.GetDataDirectoryPath() + "\\config.xml";
 
-            String strTcpKeepAliveTime = Utility.GetParameterValueFromFile(oneXCConfigFilePath, TCP_KEEP_ALIVE_TIME);
-            if (strTcpKeepAliveTime != null)
+            String strParamValue = Utility.GetParameterValueFromFile(oneXCConfigFilePath, TCP_KEEP_ALIVE_TIME);
+            if (strParamValue != null)
             {
                 try
                 {
                     // Seconds become milliseconds, so 30 becomes 30000. A value above 2147483
                     // overflows, and checked arithmetic is off by default, so it wraps to a
                     // negative number without an exception.
-                    TcpKeepAliveTime = Int32.Parse(strTcpKeepAliveTime) * 1000;
+                    TcpKeepAliveTime = Int32.Parse(strParamValue) * 1000;
                 }
                 catch (Exception e)
                 {
@@ -119,15 +119,15 @@ namespace calraLin.Utils
                     TcpKeepAliveTime = TCP_KEEP_ALIVE_TIME_DEF_VAL;
                 }
 
-                strTcpKeepAliveTime = null;
+                strParamValue = null;
             }
 
-            strTcpKeepAliveTime = Utility.GetParameterValueFromFile(oneXCConfigFilePath, TCP_KEEP_ALIVE_INTERVAL);
-            if (strTcpKeepAliveTime != null)
+            strParamValue = Utility.GetParameterValueFromFile(oneXCConfigFilePath, TCP_KEEP_ALIVE_INTERVAL);
+            if (strParamValue != null)
             {
                 try
                 {
-                    TcpKeepAliveInterval = Int32.Parse(strTcpKeepAliveTime) * 1000;
+                    TcpKeepAliveInterval = Int32.Parse(strParamValue) * 1000;
                 }
                 catch (Exception e)
                 {
@@ -135,17 +135,17 @@ namespace calraLin.Utils
                     TcpKeepAliveInterval = TCP_KEEP_ALIVE_INTERVAL_DEF_VAL;
                 }
 
-                strTcpKeepAliveTime = null;
+                strParamValue = null;
             }
 
-            strTcpKeepAliveTime = Utility.GetParameterValueFromFile(oneXCConfigFilePath, TCP_KEEP_ALIVE_STATUS);
-            if (strTcpKeepAliveTime != null)
+            strParamValue = Utility.GetParameterValueFromFile(oneXCConfigFilePath, TCP_KEEP_ALIVE_STATUS);
+            if (strParamValue != null)
             {
                 try
                 {
                     // Only "1" enables keep-alive. Any other integer disables it, and non-numeric
                     // text restores the default of true.
-                    TcpKeepAliveStatus = (Int32.Parse(strTcpKeepAliveTime) == 1);
+                    TcpKeepAliveStatus = (Int32.Parse(strParamValue) == 1);
                 }
                 catch (Exception e)
                 {
@@ -238,8 +238,7 @@ namespace calraLin.Utils
             set
             {
                 m_logLevel = value;
-                int valInt = (int)m_logLevel;
-                SetValue(PARAM_LOG_LEVEL, valInt.ToString());
+                SetValue(PARAM_LOG_LEVEL, ((int)m_logLevel).ToString());
             }
         }
 
@@ -418,7 +417,7 @@ namespace calraLin.Utils
         {
             get
             {
-                if (!m_bLastIndexIntialized)
+                if (!m_bLastIndexInitialized)
                 {
                     // The value is read with the invariant culture to match the setter's format,
                     // so it round-trips no matter what the user's locale is.
