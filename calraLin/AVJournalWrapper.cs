@@ -104,8 +104,8 @@ namespace calraLin
         int linkCount = mAVJournal.Links.Count;
         // Outlook collections are 1-based, so index 1 is the first link; an entry with no links
         // throws here and the catch below logs it.
-        Outlook.Link cObj = mAVJournal.Links[1];
-        contactAsObject = cObj.Item;
+        Outlook.Link link = mAVJournal.Links[1];
+        contactAsObject = link.Item;
         mAVContact = contactAsObject as Outlook.ContactItem;
         if (mAVContact != null)
         {

@@ -93,22 +93,22 @@ namespace calraLin
         // a given search criteria
         public int GetRank(String sFullCLIMatch, int nKeyLen)
         {
-            int numKeyLen = sFullCLIMatch.Length;
+            int nFullLen = sFullCLIMatch.Length;
 
-            // If it was an exact match, return a score of numKeyLen + 1
+            // If it was an exact match, return a score of nFullLen + 1
             if (msPhoneNumber.Equals(sFullCLIMatch))
             {
-                return numKeyLen + 1;
+                return nFullLen + 1;
             }
 
             // If no exact match, return number of common characters from the end
             int phonelen = msPhoneNumber.Length;
-            int minlen = Math.Min(numKeyLen, phonelen);
+            int minlen = Math.Min(nFullLen, phonelen);
             int i = 0;
             for (i = nKeyLen; i < minlen; i++)
             {
                 if (msPhoneNumber[phonelen - i - 1] !=
-                    sFullCLIMatch[numKeyLen - i - 1])
+                    sFullCLIMatch[nFullLen - i - 1])
                 {
                     break;
                 }

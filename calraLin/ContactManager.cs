@@ -74,9 +74,9 @@ namespace calraLin
         public static readonly ContactManager m_instance = new ContactManager();
         private static readonly Object mPadlock = new Object();
         public static ArrayList m_folderEventList = new System.Collections.ArrayList();
-        public event ContactManager.IndexingCompleteEventManager IndexCompleteEvent;
+        public event ContactManager.IndexingCompleteEventHandler IndexCompleteEvent;
 
-        public delegate void IndexingCompleteEventManager();
+        public delegate void IndexingCompleteEventHandler();
 
         public event ContactsAddedEventHandler ContactsAddedEvent;
 
@@ -425,11 +425,11 @@ namespace calraLin
                     // touching the index.
                     if (numLen >= Config.MinDigitsToMatch)
                     {
-                        string sStripedNum = Utility.StripToMinimumDigits(sNumber);
+                        string sStrippedNum = Utility.StripToMinimumDigits(sNumber);
 
                         // The index is keyed on the stripped short form. All entries sharing that
                         // key are candidates, ranked afterwards against the full formatted number.
-                        List<ContactEntry> contactEntries = m_contactStore[sStripedNum];
+                        List<ContactEntry> contactEntries = m_contactStore[sStrippedNum];
                         if (contactEntries != null)
                         {
                             contactsFound = FindMatchedContacts(sNumber, contactEntries);
@@ -522,7 +522,7 @@ namespace calraLin
                          }
                          else
                          {
-                             MatchedContact existingContact = (MatchedContact)matchedContacts[nResult];
+                             MatchedContact existingContact = matchedContacts[nResult];
                              LogMessage("Replacing " + existingContact.Contact.LastNameAndFirstName + " Rank " + existingContact.Rank + " : " + matchedContact.Rank);
                              existingContact.Rank = Math.Max(existingContact.Rank, matchedContact.Rank);
                          }
@@ -744,8 +744,7 @@ namespace calraLin
             // Treats ReIndexDuration as minutes, not days as in StartReIndexTimer, so the interval
             // is 1440 times shorter.
             int nDurationMs = Config.ReIndexDuration * 1000 * 60;
-            int nNextRun = nDurationMs;
-            StartTimer(nNextRun, nDurationMs);
+            StartTimer(nDurationMs, nDurationMs);
         }
 
         #endregion

@@ -9,7 +9,7 @@ namespace calraLin
     /// </summary>
     public partial class OutlookContact
     {
-        public ContactItem GetCurrentOulookContact()
+        public ContactItem GetCurrentOutlookContact()
         {
             return m_contactItem;
         }

@@ -440,7 +440,7 @@ namespace calraLin
                         return;
                     }
                     LogMessage("Journal Entry Created");
-                    String oneXCCalllmsg = "";
+                    String oneXCCallMsg = "";
                     String callerString = data.remoteUsers[0].farEndAddress;
 
                     if (data.incoming == true)
@@ -448,21 +448,21 @@ namespace calraLin
                         // The missed flag is only consulted for incoming calls.
                         if (data.missed == true)
                         {
-                            oneXCCalllmsg = UIInterface.Instance.GetResourceString("String_LabelMissedOneXCCallFrom") + callerString;
+                            oneXCCallMsg = UIInterface.Instance.GetResourceString("String_LabelMissedOneXCCallFrom") + callerString;
                         }
                         else
                         {
-                            oneXCCalllmsg = UIInterface.Instance.GetResourceString("String_LabelOneXCCallFrom") + callerString;
+                            oneXCCallMsg = UIInterface.Instance.GetResourceString("String_LabelOneXCCallFrom") + callerString;
                         }
                     }
                     else
                     {
-                        oneXCCalllmsg = UIInterface.Instance.GetResourceString("String_LabelOneXCCallTo") + callerString;
+                        oneXCCallMsg = UIInterface.Instance.GetResourceString("String_LabelOneXCCallTo") + callerString;
                     }
 
                     if (contact != null)
                     {
-                        oneXCCalllmsg += ", " + contact.LastNameAndFirstName;
+                        oneXCCallMsg += ", " + contact.LastNameAndFirstName;
                         // Companies is set whenever a contact is passed, but the contact link
                         // below is added only when the contact has a name.
                         m_journalItem.Companies = contact.CompanyName;
@@ -478,7 +478,7 @@ namespace calraLin
                         LogDebug("Selected Contact for journal entry is null");
                     }
 
-                    m_journalItem.Subject = oneXCCalllmsg;
+                    m_journalItem.Subject = oneXCCallMsg;
                     // The call duration is read as seconds, and the cast drops any fraction before
                     // the TimeSpan is built.
                     TimeSpan span = new TimeSpan(0, 0, (int)data.duration);
@@ -642,8 +642,7 @@ namespace calraLin
             int iCount = 0;
             foreach (KeyValuePair<string, List<ContactEntry>> entry in m_contactDictionary)
             {
-                List<ContactEntry> contactList = entry.Value;
-                iCount += contactList.Count;
+                iCount += entry.Value.Count;
             }
             return iCount;
         }

@@ -114,7 +114,7 @@ namespace calraLin.Tests
         public void EachRebuildTellsItsCompletionOnce()
         {
             int done = 0;
-            ContactManager.IndexingCompleteEventManager onDone = () => done++;
+            ContactManager.IndexingCompleteEventHandler onDone = () => done++;
             m_contacts.IndexCompleteEvent += onDone;
             try
             {
