@@ -140,7 +140,7 @@ interface IWin { void Act(); void Deact(); }
 public class ApplicationClass : Application
 {
     internal readonly List<CommandBars> Bars = new();
-    readonly List<IWin> z = new(); // shown windows, the active one last
+    readonly List<IWin> windows = new(); // shown windows, the active one last
     internal readonly string StoreID = NewId();
     internal readonly NameSpaceClass Ns = new();
     internal readonly ExplorersClass Exps = new();
@@ -163,17 +163,17 @@ public class ApplicationClass : Application
     public object CreateItem(OlItemType ItemType) => FolderClass.New(this, ItemType, null);
     public Explorers Explorers => Exps;
     public Inspectors Inspectors => Insps;
-    public Explorer ActiveExplorer() => z.OfType<Explorer>().LastOrDefault();
+    public Explorer ActiveExplorer() => windows.OfType<Explorer>().LastOrDefault();
     internal ExplorerClass Open(MAPIFolder f) { var e = new ExplorerClass(this, f); Exps.List.Add(e); return e; }
     internal void Front(IWin w)
     {
-        var prev = z.LastOrDefault(); if (prev == w) return;
-        z.Remove(w); z.Add(w); prev?.Deact(); w.Act();
+        var prev = windows.LastOrDefault(); if (prev == w) return;
+        windows.Remove(w); windows.Add(w); prev?.Deact(); w.Act();
     }
     internal void Gone(IWin w, CommandBars b)
     {
-        bool was = z.LastOrDefault() == w; z.Remove(w); Bars.Remove(b);
-        if (was && z.Count > 0) z[z.Count - 1].Act();
+        bool was = windows.LastOrDefault() == w; windows.Remove(w); Bars.Remove(b);
+        if (was && windows.Count > 0) windows[windows.Count - 1].Act();
     }
 }
 
